@@ -3,112 +3,112 @@ using System.Collections.Generic;
 
 namespace Typing.Master.Core
 {
-    public static class KeyG
+    public static class G
     {
         /// <summary>
         /// Passages are split on spaces into practice words. Mixed casing such as "WordS" and
         /// "wordS" drills the Shift key as well as the letters themselves.
         /// </summary>
-        public static String FirstText = "Word Words WordS WORDS wordS Wor Dwo WOR RO OW WO OWR RDS DSW WS RDSW RDW WRDS SWORD WSROD WRSOD WRODS WOSDR OSWOR";
+        public static String _1 = "Word Words WordS WORDS wordS Wor Dwo WOR RO OW WO OWR RDS DSW WS RDSW RDW WRDS SWORD WSROD WRSOD WRODS WOSDR OSWOR";
 
-        public static String SecondText = "Table Able Aghhell Ontology Cooperation Chair leader Teach Table Token Omen Maen Cateon Caomont Maegic Saagic Sindic Cop Hat Goal Aggor Gain Table Shahr faethem Mooooom Girl Wall water player chill life Biaaaa hope star note end chydfei chel schri charty chience chyther?";
+        public static String _2 = "Table Able Aghhell Ontology Cooperation Chair leader Teach Table Token Omen Maen Cateon Caomont Maegic Saagic Sindic Cop Hat Goal Aggor Gain Table Shahr faethem Mooooom Girl Wall water player chill life Biaaaa hope star note end chydfei chel schri charty chience chyther?";
 
         /// <summary>
         /// Ends with a trailing space and contains a double space after "Love". A word splitter
         /// that keeps empty entries will produce blank words here.
         /// </summary>
-        public static String ThirdText = "Rain Hail Water Sand Earth Floider Leaf Word Love  Like Cake Apple Wa Lif Li Fe Lew Le Lie Life Lee Keep Keen Ep Ne Nee Sp Sen Bp Bee In On Ion Ton If Off Of For Or Free Re Ree Er We Wee Wen Set Ret Ten Pet ";
+        public static String _3 = "Rain Hail Water Sand Earth Floider Leaf Word Love  Like Cake Apple Wa Lif Li Fe Lew Le Lie Life Lee Keep Keen Ep Ne Nee Sp Sen Bp Bee In On Ion Ton If Off Of For Or Free Re Ree Er We Wee Wen Set Ret Ten Pet ";
 
-        public static String FourthText = "Hi Honny I Dunno Unlike Think Thingking";
+        public static String _4 = "Hi Honny I Dunno Unlike Think Thingking";
     }
 
-    public static class KeyH
+    public static class H
     {
         /// <summary>
         /// Double spaces after "Ha" and "Hey" give empty entries if the text is split on single
         /// spaces without removing empties.
         /// </summary>
-        public static String FirstText = "Yes Wee Hah Ha Haw Hee Here Hu Hui Hi Hui Ha  Hay Hey  Ho Hoe He He Hu Hui Hi Hui Hui Hai";
+        public static String _1 = "Yes Wee Hah Ha Haw Hee Here Hu Hui Hi Hui Ha  Hay Hey  Ho Hoe He He Hu Hui Hi Hui Hui Hai";
 
-        public static String SecondText = "Home Hoe Sure Sir Sin Stir Chin Stin String Ring Rink Rind Rain Hai How High Hui Hurt Rest Heat Rent Rate Heart";
-        public static String ThirdText = "Right Might Set Heart Height Head Huh Yah Hip Hop Ha Doo Door Cat Hat Poo Poor Which Wich Lah Kah Hee Are Arte Art Arta Artha Yehh Get Set Gat Gate Chat Ten Heat Hearston";
+        public static String _2 = "Home Hoe Sure Sir Sin Stir Chin Stin String Ring Rink Rind Rain Hai How High Hui Hurt Rest Heat Rent Rate Heart";
+        public static String _3 = "Right Might Set Heart Height Head Huh Yah Hip Hop Ha Doo Door Cat Hat Poo Poor Which Wich Lah Kah Hee Are Arte Art Arta Artha Yehh Get Set Gat Gate Chat Ten Heat Hearston";
 
         /// <summary>
         /// Holds a run of three spaces after "Lab". Exact-match typing checks count every space, so
         /// the learner must type all three.
         /// </summary>
-        public static String FourthText = "Honny Ghonny Bhonny Doors Door Labratory Indian China America Lab   Honkang China Hi Hui Indian US Hi";
+        public static String _4 = "Honny Ghonny Bhonny Doors Door Labratory Indian China America Lab   Honkang China Hi Hui Indian US Hi";
 
     }
 
-    public static class KeyI
+    public static class I
     {
-        public static String FirstText = "It Its I Im Still Sill Silly Filly Lily Mine Mind Min Wine Wind In Inn Win Pin Din Bin Spin Is Ghi";
-        public static String SecondText = "Sit Silt Lit Fit Wit Will Rill Trill Mill Pill Lity Salt Hilth Lith End Mend Lend Pend  Bend Nile, Ship Chip Hip Hilp Mip Wave Hunk Hunter Huh Heee Huh Hee Hah Hooo Hoo Hoor Ghee Ghi Yeh Lil Hui Hoor Geee";
-        public static String ThirdText = "Italy China Honkong Chinese Hotel Printf Int Long Id Sign Spine Line Lines Lined";
+        public static String _1 = "It Its I Im Still Sill Silly Filly Lily Mine Mind Min Wine Wind In Inn Win Pin Din Bin Spin Is Ghi";
+        public static String _2 = "Sit Silt Lit Fit Wit Will Rill Trill Mill Pill Lity Salt Hilth Lith End Mend Lend Pend  Bend Nile, Ship Chip Hip Hilp Mip Wave Hunk Hunter Huh Heee Huh Hee Hah Hooo Hoo Hoor Ghee Ghi Yeh Lil Hui Hoor Geee";
+        public static String _3 = "Italy China Honkong Chinese Hotel Printf Int Long Id Sign Spine Line Lines Lined";
         /// <summary>
         /// Left null, so KeyI offers only three passages; anything that indexes the four passages
         /// in order must skip this one.
         /// </summary>
-        public static String FourthText;
+        public static String _4;
     }
 
-    public static class KeyJ
+    public static class J
     {
-        public static String FirstText = "John John How Jew Hui Hijk What Huk Hujk Jhinnah Tukian Jack Jill Jethro Jessica Chijycching Foord Hujx Lixty Lord Ticket";
+        public static String _1 = "John John How Jew Hui Hijk What Huk Hujk Jhinnah Tukian Jack Jill Jethro Jessica Chijycching Foord Hujx Lixty Lord Ticket";
         /// <summary>
         /// KeyJ, like several classes below, declares only FirstText with content. The other three
         /// passages are null, not empty strings.
         /// </summary>
-        public static String SecondText;
-        public static String FourthText;
-        public static String ThirdText;
+        public static String _2;
+        public static String _4;
+        public static String _3;
 
     }
 
-    public static class KeyK
+    public static class K
     {
-        public static String FirstText = "Kay Blak Lauck Kaam  Keam Kast Keen Kill Kind King Kane Kash Kear Khat Koin Khan What Kuch Har";
-        public static String SecondText;
-        public static String FourthText;
-        public static String ThirdText;
+        public static String _1 = "Kay Blak Lauck Kaam  Keam Kast Keen Kill Kind King Kane Kash Kear Khat Koin Khan What Kuch Har";
+        public static String _2;
+        public static String _4;
+        public static String _3;
     }
 
-    public static class KeyL
+    public static class L
     {
-        public static String FirstText = "Love Life Like Lux Luck List Let Lit Lost Last Lest Kell Line Life";
-        public static String SecondText = "Ladki Ladka Mardd Larki Lachar Kutta Kuttam Chudiya Loco Lok Lokh Lokhi Loch Lochi Lhoki Lek Liek Lick Looock Lop Lip Like Lol";
-        public static String FourthText;
-        public static String ThirdText;
-
-    }
-
-    public static class KeyM
-    {
-        public static String FirstText = "Mind Main Man Men Mean Make Mix Mak Mex Mock Mess Muck Mac Moc Mon Mop Moon Moac Mefia Hum Hu Hi Moon Meen Moog Mac Map Matic";
-        public static String SecondText = "Must Mist Most Myth Munk Monk Mech Hum";
-
-        public static String ThirdText = "Monkey Mokia Tumhara Mah Mooh Majar Mac Model Map Samsungan Samsung Mind Mind Mine Mean Moon Maan Mooch";
-        public static String FourthText;
+        public static String _1 = "Love Life Like Lux Luck List Let Lit Lost Last Lest Kell Line Life";
+        public static String _2 = "Ladki Ladka Mardd Larki Lachar Kutta Kuttam Chudiya Loco Lok Lokh Lokhi Loch Lochi Lhoki Lek Liek Lick Looock Lop Lip Like Lol";
+        public static String _4;
+        public static String _3;
 
     }
 
-    public static class KeyN
+    public static class M
     {
-        public static String FirstText = "Night Nick No Yes Name Neam No Now No Nope Gone No No Na Nano What Who Whose";
-        public static String SecondText;
-        public static String FourthText;
-        public static String ThirdText;
+        public static String _1 = "Mind Main Man Men Mean Make Mix Mak Mex Mock Mess Muck Mac Moc Mon Mop Moon Moac Mefia Hum Hu Hi Moon Meen Moog Mac Map Matic";
+        public static String _2 = "Must Mist Most Myth Munk Monk Mech Hum";
+
+        public static String _3 = "Monkey Mokia Tumhara Mah Mooh Majar Mac Model Map Samsungan Samsung Mind Mind Mine Mean Moon Maan Mooch";
+        public static String _4;
 
     }
 
-    public static class KeyO
+    public static class N
     {
-        public static String FirstText = "Of Off Offer One One Hundred two Tree Thre Four Five Offen Over Over Nined Night night nighthhon Nighta Ninth Nightingill Eigth ";
-        public static String SecondText = "On Only Lone Gone Done Noon Non Non a one Job Job Joke jock Jack Not Once Chord Chain Chjord Ono Off O NO one Now Row Nord Ord";
-        public static String ThirdText = "Like If Obluck Blockack Blackc Black Blank Bank Bunk Bunck Book Bock Ocken Why Woy Woi Woi Yoo Hoo Ooooo Oooh Ohh Ooo Oc Oek";
+        public static String _1 = "Night Nick No Yes Name Neam No Now No Nope Gone No No Na Nano What Who Whose";
+        public static String _2;
+        public static String _4;
+        public static String _3;
 
-        public static String FourthText = "On Of  Of Of On One Off One On Offer Item Offset Off Over Onwards Surrender sadly Fo Of To For Of OfF On OoN OnN On Of Off Offf Offfs Offs";
+    }
+
+    public static class O
+    {
+        public static String _1 = "Of Off Offer One One Hundred two Tree Thre Four Five Offen Over Over Nined Night night nighthhon Nighta Ninth Nightingill Eigth ";
+        public static String _2 = "On Only Lone Gone Done Noon Non Non a one Job Job Joke jock Jack Not Once Chord Chain Chjord Ono Off O NO one Now Row Nord Ord";
+        public static String _3 = "Like If Obluck Blockack Blackc Black Blank Bank Bunk Bunck Book Bock Ocken Why Woy Woi Woi Yoo Hoo Ooooo Oooh Ohh Ooo Oc Oek";
+
+        public static String _4 = "On Of  Of Of On One Off One On Offer Item Offset Off Over Onwards Surrender sadly Fo Of To For Of OfF On OoN OnN On Of Off Offf Offfs Offs";
     }
 
     /// <summary>
@@ -120,24 +120,24 @@ namespace Typing.Master.Core
         /// <summary>
         /// Mixes ';' and ':' to drill the same key with and without Shift.
         /// </summary>
-        public static String FirstText = ":: ;; ; : ; : :: ;; ; :::; ;; ::: ;: ;::;::: ;; :; ;:; ;:: ;: ;;::;; :;;:: ;;;;:::: ;: :;;:;; ;;:";
+        public static String _1 = ":: ;; ; : ; : :: ;; ; :::; ;; ::: ;: ;::;::: ;; :; ;:; ;:: ;: ;;::;; :;;:: ;;;;:::: ;: :;;:;; ;;:";
 
         /// <summary>
         /// Oem1 and the other Oem classes declare no SecondText at all, so code that reaches
         /// SecondText by name or reflection finds no field, not a null one.
         /// </summary>
-        public static String ThirdText = "; ;; ;; :: ;";
+        public static String _3 = "; ;; ;; :: ;";
 
-        public static String FourthText = ";  hi how you";
+        public static String _4 = ";  hi how you";
     }
 
     public static class Oem3
     {
-        public static String FirstText = "~ ~ ~ ~ ~ ~ ~~ ` `` ` `` `` ~~ `~~ ~`` ~` ~```` ``` ~~ `` ~ `` ` ~ ~~ `~ `` ~~ ``` ````";
+        public static String _1 = "~ ~ ~ ~ ~ ~ ~~ ` `` ` `` `` ~~ `~~ ~`` ~` ~```` ``` ~~ `` ~ `` ` ~ ~~ `~ `` ~~ ``` ````";
 
-        public static String ThirdText = "~` `~` ~ ~` ~ ````";
+        public static String _3 = "~` `~` ~ ~` ~ ````";
 
-        public static String FourthText = "~`QW~`  When then now then Who Whose ";
+        public static String _4 = "~`QW~`  When then now then Who Whose ";
     }
 
     public static class Oem5
@@ -146,11 +146,11 @@ namespace Typing.Master.Core
         /// C# escapes apply here. Each "\\" is a single backslash in the text the learner sees, so
         /// this passage is shorter on screen than in source.
         /// </summary>
-        public static String FirstText = "/|''~|\\|\\|\\|/'\\| | |' \\\\'~ ''' |''`\\ / `\\ \\ `\\ ~| ~'/ ~ \\ ~ |` ` | \\' |  ' / `\\ ` ~ /'";
+        public static String _1 = "/|''~|\\|\\|\\|/'\\| | |' \\\\'~ ''' |''`\\ / `\\ \\ `\\ ~| ~'/ ~ \\ ~ |` ` | \\' |  ' / `\\ ` ~ /'";
 
-        public static String ThirdText = "`/ `\\ ` / |` | ' ~ \\ ' ~ | ~\\ ` ~|` ' \\ ~ hi ' ~ \\\\";
+        public static String _3 = "`/ `\\ ` / |` | ' ~ \\ ' ~ | ~\\ ` ~|` ' \\ ~ hi ' ~ \\\\";
 
-        public static String FourthText = "hi ~\\ hi | hi how are you bitch";
+        public static String _4 = "hi ~\\ hi | hi how are you bitch";
     }
 
     public static class Oem6
@@ -159,11 +159,11 @@ namespace Typing.Master.Core
         /// A long run of "\\\\\\\\" in source stands for four backslashes on screen. Count
         /// characters after unescaping when sizing the display.
         /// </summary>
-        public static String FirstText = "''''''']]'''}'''''''''']]''}]\\][[{}}{[\\{{[[[\\\\\\\\]]}}{}]],}]',[\\][[]\\,,,\\,{{},\\}]{]{[,,\\\\[{,[{}}}{\\,{}{]{,[,'{\\}]]{}]\\[]\\[[\\['[['|/{\\'',\\[\\[\\!,]\\[,[{,}]}{[[,\\]],\\{]{{\\}]}\\[,}{{";
+        public static String _1 = "''''''']]'''}'''''''''']]''}]\\][[{}}{[\\{{[[[\\\\\\\\]]}}{}]],}]',[\\][[]\\,,,\\,{{},\\}]{]{[,,\\\\[{,[{}}}{\\,{}{]{,[,'{\\}]]{}]\\[]\\[[\\['[['|/{\\'',\\[\\[\\!,]\\[,[{,}]}{[[,\\]],\\{]{{\\}]}\\[,}{{";
 
-        public static String ThirdText = ",{,[  ,,,,, {{[ }],,[,][,}[,]{[,{,,{ ,{\\,, ,,[ ,} \\},\\}\\, }\\,[ [ {}{ ,|\\ ,},\\\\{ }||[[,} {[ ]{[]{{ |\\|{\\{]',{]$ }[{{ }";
+        public static String _3 = ",{,[  ,,,,, {{[ }],,[,][,}[,]{[,{,,{ ,{\\,, ,,[ ,} \\},\\}\\, }\\,[ [ {}{ ,|\\ ,},\\\\{ }||[[,} {[ ]{[]{{ |\\|{\\{]',{]$ }[{{ }";
 
-        public static String FourthText = "hi, {} []";
+        public static String _4 = "hi, {} []";
     }
 
     /// <summary>
@@ -175,9 +175,9 @@ namespace Typing.Master.Core
         /// The digits and periods here are part of the drill; the passage is never parsed as
         /// numbers.
         /// </summary>
-        public static String FirstText = "10,000,000,000, 250,250.30,123,280,,, .123213,13213,";
+        public static String _1 = "10,000,000,000, 250,250.30,123,280,,, .123213,13213,";
 
-        public static String ThirdText = ",hi,";
+        public static String _3 = ",hi,";
     }
 
     public static class OemMinus
@@ -186,11 +186,11 @@ namespace Typing.Master.Core
         /// Contains "\\p" and "\\\\" escapes. These are typed as literal backslashes, not as
         /// control characters.
         /// </summary>
-        public static String FirstText = "-- -::|-:'.-.-| - -==:;;/~-|| ~---:--- - -- - - !@#$%^&*()_+ -=:/.,';][\\p'oiuytrewqwertyui.,mnbbv-nasdfghjqwet-yiqwetyuiqwert-yqwetyuiq asxcvbhnm-,{}{:#$%^&*(_)(_+ #-.;;/';][\\\\';[][-=-";
+        public static String _1 = "-- -::|-:'.-.-| - -==:;;/~-|| ~---:--- - -- - - !@#$%^&*()_+ -=:/.,';][\\p'oiuytrewqwertyui.,mnbbv-nasdfghjqwet-yiqwetyuiqwert-yqwetyuiq asxcvbhnm-,{}{:#$%^&*(_)(_+ #-.;;/';][\\\\';[][-=-";
 
-        public static String ThirdText = "-=  -,:#.  -=]$^$[$Hi ()999(:(~-|   `~|";
+        public static String _3 = "-=  -,:#.  -=]$^$[$Hi ()999(:(~-|   `~|";
 
-        public static String FourthText = "-  -hi-  -hi-  -how - are- you- its-too-simple|to-type-text";
+        public static String _4 = "-  -hi-  -hi-  -how - are- you- its-too-simple|to-type-text";
     }
 
     public static class OemOpenBrackets
@@ -199,38 +199,38 @@ namespace Typing.Master.Core
         /// The \" inside is an escaped double quote, so the learner must type one '"' character at
         /// that point.
         /// </summary>
-        public static String FirstText = "[,/]||{||}\\{\\{\\{\\:||::{::|'/||{|:[\\][[{\\'[[:][,/,{{,/[{:,'{'{{{[[{{{[:{}{[{{{'{{{\\:\\':[{{[{{[::{''[['{\",,{[,{[,},{,,{[[,{[{,',][,,{}{',";
+        public static String _1 = "[,/]||{||}\\{\\{\\{\\:||::{::|'/||{|:[\\][[{\\'[[:][,/,{{,/[{:,'{'{{{[[{{{[:{}{[{{{'{{{\\:\\':[{{[{{[::{''[['{\",,{[,{[,},{,,{[[,{[{,',][,,{}{',";
 
-        public static String ThirdText = "{{{{{\\[\\[[[ [],,} {}{,,[ { {\\{ [}||} ||| {{{{{{{ {{{ { { { { [ {  [ [ [  [ [ hi] {";
+        public static String _3 = "{{{{{\\[\\[[[ [],,} {}{,,[ { {\\{ [}||} ||| {{{{{{{ {{{ { { { { [ {  [ [ [  [ [ hi] {";
 
-        public static String FourthText = "{[ hi! { {";
+        public static String _4 = "{[ hi! { {";
     }
 
     public static class OemPeriod
     {
-        public static String FirstText = "..,. .,.,.,....,,,'',.,.,......,.........,,,,.,'.. .,.';,.;,,.;.;;...,.;.;...;,;,;,;.;.;.;..;..;,.,.,,.,.,.,,,.,.,.,.,.,,,;,,;,;,,,,,,,,,,,,,,,,,,,000,,";
+        public static String _1 = "..,. .,.,.,....,,,'',.,.,......,.........,,,,.,'.. .,.';,.;,,.;.;;...,.;.;...;,;,;,;.;.;.;..;..;,.,.,,.,.,.,,,.,.,.,.,.,,,;,,;,;,,,,,,,,,,,,,,,,,,,000,,";
 
-        public static String ThirdText = ".. . .  ...  ...  ..  .  .    i hi ll coll;";
+        public static String _3 = ".. . .  ...  ...  ..  .  .    i hi ll coll;";
 
-        public static String FourthText = ". .. ... . ..your . hi. { } :bitch";
+        public static String _4 = ". .. ... . ..your . hi. { } :bitch";
     }
 
     public static class OemPlus
     {
-        public static String FirstText = "+ ++++++ - --------- _ __+ ++-- -+ -+ +-+-_ = ++_= = == + -_+ +_- +- _+ -.-.-+ =-=- -+ 0-0+9-0+ =";
+        public static String _1 = "+ ++++++ - --------- _ __+ ++-- -+ -+ +-+-_ = ++_= = == + -_+ +_- +- _+ -.-.-+ =-=- -+ 0-0+9-0+ =";
 
-        public static String ThirdText = "++ = ++ +---";
+        public static String _3 = "++ = ++ +---";
 
-        public static String FourthText = "+ += -hi";
+        public static String _4 = "+ += -hi";
     }
 
     public static class OemQuestion
     {
-        public static String FirstText = "? ?? ? ?? ?? ??? ???????::?? :: :: :: ::?:: :: ?:? :: :?: ???? ::{} {{{+}+}{}{{:::| ||||| //\\??? ????? ??????  ~ ~`~` ~ ~` ~` ~ ``` `` ` ~`";
+        public static String _1 = "? ?? ? ?? ?? ??? ???????::?? :: :: :: ::?:: :: ?:? :: :?: ???? ::{} {{{+}+}{}{{:::| ||||| //\\??? ????? ??????  ~ ~`~` ~ ~` ~` ~ ``` `` ` ~`";
 
-        public static String ThirdText = "? ~` ??}aka? hi hhhhh";
+        public static String _3 = "? ~` ??}aka? hi hhhhh";
 
-        public static String FourthText = "?hi ??";
+        public static String _4 = "?hi ??";
     }
 
     public static class OemQuotes
@@ -239,110 +239,110 @@ namespace Typing.Master.Core
         /// The escaped \" pairs mean real double quotes appear in the passage next to single quotes
         /// and backticks.
         /// </summary>
-        public static String FirstText = "'''' ''''' '' '' '' ''`hocus`pocus'' ::':: :' {':apple': \"{hi''}{}{''\" stupid'habilze'apple.";
+        public static String _1 = "'''' ''''' '' '' '' ''`hocus`pocus'' ::':: :' {':apple': \"{hi''}{}{''\" stupid'habilze'apple.";
 
-        public static String ThirdText = "\"curly quote\".";
+        public static String _3 = "\"curly quote\".";
 
-        public static String FourthText = ":qwert:\"hwlleo\"'hola'";
+        public static String _4 = ":qwert:\"hwlleo\"'hola'";
     }
 
-    public static class KeyP
+    public static class P
     {
-        public static String FirstText = "Path Pack Poop Pool Proof Pass Pest Ponk Ponu Panu Pones Pin Pink Pain ";
+        public static String _1 = "Path Pack Poop Pool Proof Pass Pest Ponk Ponu Panu Pones Pin Pink Pain ";
 
-        public static String SecondText = "Password Phone Piph Pyph Plomp Plomgy Pynoramix Peek Pica Peek Pen Pon Pen Poan";
-        public static String FourthText;
-        public static String ThirdText;
-
-    }
-
-    public static class KeyQ
-    {
-        public static String FirstText = "Question Qwarks Quartz Quary Quarter Queen Quart Quash Quest Queam";
-        public static String SecondText;
-        public static String FourthText;
-        public static String ThirdText;
+        public static String _2 = "Password Phone Piph Pyph Plomp Plomgy Pynoramix Peek Pica Peek Pen Pon Pen Poan";
+        public static String _4;
+        public static String _3;
 
     }
 
-    public static class KeyR
+    public static class Q
     {
-        public static String FirstText = "Rest Rese Resh Loris Lorties Loto Lota Light Right Warm Wurm Worm Burm Ram Warm Warms Earn Rarn Tarm ";
-        public static String SecondText = "Rake Roke Rick Rock Rack Rock Row Rock Rork Raw Loow Rawest Round Round";
+        public static String _1 = "Question Qwarks Quartz Quary Quarter Queen Quart Quash Quest Queam";
+        public static String _2;
+        public static String _4;
+        public static String _3;
+
+    }
+
+    public static class R
+    {
+        public static String _1 = "Rest Rese Resh Loris Lorties Loto Lota Light Right Warm Wurm Worm Burm Ram Warm Warms Earn Rarn Tarm ";
+        public static String _2 = "Rake Roke Rick Rock Rack Rock Row Rock Rork Raw Loow Rawest Round Round";
 
         /// <summary>
         /// The leading token is one long run of letters with no spaces, so it is treated as a
         /// single long word.
         /// </summary>
-        public static String ThirdText = "QwertyuioapsfdghrjkalzxcnvrvvbRT Ruptyrop Right RIGHT Rigt Rit Rt Loriem Rawest Rock Rang Rink Chrink Window Wink";
-        public static String FourthText;
+        public static String _3 = "QwertyuioapsfdghrjkalzxcnvrvvbRT Ruptyrop Right RIGHT Rigt Rit Rt Loriem Rawest Rock Rang Rink Chrink Window Wink";
+        public static String _4;
 
     }
 
-    public static class KeyS
+    public static class S
     {
-        public static String FirstText = "See See So So So See So See Seame Sees Assum Sorm ";
-        public static String SecondText = "Soose Seall Seek Sicks Salt Salk Seet Side Sideling Slide";
+        public static String _1 = "See See So So So See So See Seame Sees Assum Sorm ";
+        public static String _2 = "Soose Seall Seek Sicks Salt Salk Seet Side Sideling Slide";
         /// <summary>
         /// Only the letter "s" separated by spaces, with a double space partway through and a
         /// trailing space. Splitting that keeps empty entries yields blank words.
         /// </summary>
-        public static String ThirdText = "s s s s s s s  s s s s s s s s s s s s s s s s ";
-        public static String FourthText;
+        public static String _3 = "s s s s s s s  s s s s s s s s s s s s s s s s ";
+        public static String _4;
 
     }
 
-    public static class KeyT
+    public static class T
     {
-        public static String FirstText = "The Tha There Thim Rim Hip Him Tube Tab Tabs Hat";
-        public static String SecondText = "Teach Ticks Ticket Ticked Token Tording Thost Torm Tore Fortaure Tekst Text";
-        public static String FourthText;
-        public static String ThirdText;
+        public static String _1 = "The Tha There Thim Rim Hip Him Tube Tab Tabs Hat";
+        public static String _2 = "Teach Ticks Ticket Ticked Token Tording Thost Torm Tore Fortaure Tekst Text";
+        public static String _4;
+        public static String _3;
 
     }
 
-    public static class KeyU
+    public static class U
     {
-        public static String FirstText = "Us Fus International Abbottabad Bangladesh India Usama Dund Dunked Druk";
-        public static String SecondText;
-        public static String FourthText;
-        public static String ThirdText;
+        public static String _1 = "Us Fus International Abbottabad Bangladesh India Usama Dund Dunked Druk";
+        public static String _2;
+        public static String _4;
+        public static String _3;
 
     }
 
-    public static class KeyV
+    public static class V
     {
-        public static String FirstText = "Uv Davng Vanguard Var Vauk Vuoiyff Vuoguf Vdvnnnviug vuijgf huif";
-        public static String SecondText;
-        public static String FourthText;
-        public static String ThirdText;
+        public static String _1 = "Uv Davng Vanguard Var Vauk Vuoiyff Vuoguf Vdvnnnviug vuijgf huif";
+        public static String _2;
+        public static String _4;
+        public static String _3;
 
     }
 
-    public static class KeyW
+    public static class W
     {
-        public static String FirstText = "Was Waz Waste Workers Waken Wake Wokhi Wuk Win Wijd Won Wage";
-        public static String SecondText;
-        public static String FourthText;
-        public static String ThirdText;
+        public static String _1 = "Was Waz Waste Workers Waken Wake Wokhi Wuk Win Wijd Won Wage";
+        public static String _2;
+        public static String _4;
+        public static String _3;
 
     }
 
-    public static class KeyX
+    public static class X
     {
-        public static String FirstText = "Xxxxxx XxxxxxxxXX Xx Xss Xswerty Xswif Xsswff Xxxswerty";
-        public static String SecondText;
-        public static String FourthText;
-        public static String ThirdText;
+        public static String _1 = "Xxxxxx XxxxxxxxXX Xx Xss Xswerty Xswif Xsswff Xxxswerty";
+        public static String _2;
+        public static String _4;
+        public static String _3;
 
     }
 
-    public static class KeyY
+    public static class Y
     {
-        public static String FirstText = "Yuph Yorthfu Yoke Yogiyum Yukje Yowk Yrk Yolk Youth Youths Yey York";
-        public static String SecondText;
-        public static String FourthText;
-        public static String ThirdText;
+        public static String _1 = "Yuph Yorthfu Yoke Yogiyum Yukje Yowk Yrk Yolk Youth Youths Yey York";
+        public static String _2;
+        public static String _4;
+        public static String _3;
 
     }
 
@@ -350,12 +350,12 @@ namespace Typing.Master.Core
     /// Last of the key classes. Keys that are not listed, such as A to F, have no passage class
     /// among these.
     /// </summary>
-    public static class KeyZ
+    public static class Z
     {
-        public static String FirstText = "Zidd Zid Zidna Egaane Yehi Zssqwe Zsaw";
-        public static String SecondText;
-        public static String FourthText;
-        public static String ThirdText;
+        public static String _1 = "Zidd Zid Zidna Egaane Yehi Zssqwe Zsaw";
+        public static String _2;
+        public static String _4;
+        public static String _3;
 
     }
 }

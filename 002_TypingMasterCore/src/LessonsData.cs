@@ -226,7 +226,7 @@ namespace Typing.Master.Core
             return flowDocument;
         }
 
-        public static void ResetButtonColor(string value, StackPanel sp, System.Windows.Media.Brush brush)
+        public static void ResetButtonColor(this string value, StackPanel sp, System.Windows.Media.Brush brush)
         {
             if (!string.IsNullOrEmpty(value))
             {
@@ -632,7 +632,7 @@ namespace Typing.Master.Core
         {
         }
 
-        public static void ChangeBackColor(System.Windows.Controls.UIElementCollection uIElementCollection)
+        public static void ChangeBackColor(this System.Windows.Controls.UIElementCollection uIElementCollection)
         {
             foreach (var item in uIElementCollection)
             {
@@ -684,7 +684,7 @@ namespace Typing.Master.Core
                 Message.Visibility = status;
             }
         }
-        public static void SetCulture(System.Windows.DependencyObject target, string language)
+        public static void SetCulture(this System.Windows.DependencyObject target, string language)
         {
             var cultureInfo = new System.Globalization.CultureInfo(language);
             System.Windows.Input.InputLanguageManager.SetInputLanguage(target, cultureInfo);
@@ -723,7 +723,7 @@ namespace Typing.Master.Core
 
             return report.ToString();
         }
-        public static void WriteLog(string message, string methodName = "", string exception = "")
+        public static void WriteLog(this string message, string methodName = "", string exception = "")
         {
 
             System.IO.StreamWriter sw;
@@ -819,12 +819,12 @@ namespace Typing.Master.Core
         Commercial,
         None
     };
-    public static class ConfigStrings
+    public static class A
     {
-        public static string FirstValue;
-        public static string SecondValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _2;
+        public static string _4;
+        public static string _3;
     }
 
     public enum AllSetting
@@ -843,113 +843,113 @@ namespace Typing.Master.Core
         SyncDate = 12,
     }
 
-    public static class PathStrings
+    public static class B
     {
-        public static string FirstValue;
-        public static string SecondValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _2;
+        public static string _4;
+        public static string _3;
     }
 
-    public static class MessageStrings
+    public static class C
     {
-        public static string FirstValue;
-        public static string SecondValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _2;
+        public static string _4;
+        public static string _3;
     }
 
-    public static class LabelStrings
+    public static class D
     {
-        public static string FirstValue;
-        public static string SecondValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _2;
+        public static string _4;
+        public static string _3;
     }
 
-    public static class ColorStrings
+    public static class D1
     {
-        public static string FirstValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _4;
+        public static string _3;
     }
 
-    public static class ImageStrings
+    public static class D2
     {
-        public static string FirstValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _4;
+        public static string _3;
     }
 
-    public static class SoundStrings
+    public static class D3
     {
-        public static string FirstValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _4;
+        public static string _3;
     }
 
-    public static class FontStrings
+    public static class D4
     {
-        public static string FirstValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _4;
+        public static string _3;
     }
 
-    public static class KeyStrings
+    public static class D5
     {
-        public static string FirstValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _4;
+        public static string _3;
     }
 
-    public static class ErrorStrings
+    public static class D6
     {
-        public static string FirstValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _4;
+        public static string _3;
     }
 
-    public static class TitleStrings
+    public static class D7
     {
-        public static string FirstValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _4;
+        public static string _3;
     }
 
-    public static class HintStrings
+    public static class D8
     {
-        public static string FirstValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _4;
+        public static string _3;
     }
 
-    public static class MenuStrings
+    public static class D9
     {
-        public static string FirstValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _4;
+        public static string _3;
     }
 
-    public static class ToolStrings
+    public static class D0
     {
-        public static string FirstValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _4;
+        public static string _3;
     }
 
-    public static class TextStrings
+    public static class E
     {
-        public static string FirstValue;
-        public static string SecondValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _2;
+        public static string _4;
+        public static string _3;
     }
 
-    public static class UrlStrings
+    public static class F
     {
-        public static string FirstValue;
-        public static string SecondValue;
-        public static string FourthValue;
-        public static string ThirdValue;
+        public static string _1;
+        public static string _2;
+        public static string _4;
+        public static string _3;
     }
 }
