@@ -2,13 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
+using System.Xml.Linq;
 
 namespace Typing.Master.Core
 {
@@ -17,6 +21,75 @@ namespace Typing.Master.Core
     /// </summary>
     public static class CommonMethod
     {
+        /// <summary>
+        /// Makes sure the database exists and returns its full path. It lives in the program's
+        /// folder under the user's application data, unless fileName is rooted; on first run it is
+        /// created from the script that ships inside this assembly.
+        /// </summary>
+        public static string SetupDatabase(string fileName)
+        {
+            string path = Path.IsPathRooted(fileName) ? fileName
+                : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TypingMaster", fileName);
+            if (File.Exists(path))
+                return path;
+            GlobalDatabase.CreateDirectory(Path.GetDirectoryName(path));
+            string script;
+            using (var stream = typeof(CommonMethod).Assembly.GetManifestResourceStream("Typing.Master.Core.Database.sql"))
+            using (var reader = new StreamReader(stream))
+                script = reader.ReadToEnd();
+            using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + path))
+            {
+                connection.Open();
+                using (var command = new System.Data.SQLite.SQLiteCommand(script, connection))
+                    command.ExecuteNonQuery();
+            }
+            return path;
+        }
+
+        /// <summary>
+        /// Reads the update file at GlobalCons.GLOBAL_VERSION: the product name, the latest version
+        /// number and its description; empty strings when the file cannot be read.
+        /// </summary>
+        public static Tuple<string, string, string> ReadXML_V2()
+        {
+            try
+            {
+                var update = XDocument.Load(GlobalCons.GLOBAL_VERSION).Root;
+                return Tuple.Create((string)update.Element("Name") ?? "", (string)update.Element("Version") ?? "", (string)update.Element("Description") ?? "");
+            }
+            catch (Exception ex)
+            {
+                ex.Message.WriteLog("@@ ReadXML_V2--", ex.StackTrace);
+                return Tuple.Create("", "", "");
+            }
+        }
+
+        /// <summary>
+        /// Asks the registration key service for this computer's key; "null" when no key is
+        /// issued or the service cannot be reached. Nothing here resumes on the caller's thread.
+        /// </summary>
+        public static async Task<string> PostKey(string encodedSerial, string userInformation, string language, string name)
+        {
+            try
+            {
+                using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) })
+                {
+                    var form = new FormUrlEncodedContent(new Dictionary<string, string>
+                    {
+                        { "SystemKey", encodedSerial }, { "UserInformation", userInformation }, { "Language", language }, { "Name", name }
+                    });
+                    var response = await client.PostAsync(GlobalCons.KEY_SERVICE_URL, form).ConfigureAwait(false);
+                    string key = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+                    return response.IsSuccessStatusCode && !string.IsNullOrWhiteSpace(key) ? key.Trim() : "null";
+                }
+            }
+            catch (Exception ex)
+            {
+                ex.Message.WriteLog("@@ PostKey--", ex.StackTrace);
+                return "null";
+            }
+        }
+
         /// <summary>
         /// Sets each GlobalCons text named by Key, in English or in the native language. A key
         /// that names no settable property is skipped.

@@ -12,6 +12,12 @@ namespace Typing.Master.Core
         public static string ONLINE_TM { get; set; } = "https://www.google.com";
         public static string ONLINE_TM_NAME { get; set; }
 
+        /// <summary>
+        /// The registration key service. Splash asks it before the texts are loaded, so it keeps
+        /// this default.
+        /// </summary>
+        public static string KEY_SERVICE_URL { get; set; } = "https://content.example/Punjabi_Typing_Master/GetKey";
+
         public static string EXIT_BTN { get; set; }
         public static string PRINT_BTN { get; set; }
         public static string WEBSITE { get; set; }
