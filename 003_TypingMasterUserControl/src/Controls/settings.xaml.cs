@@ -39,24 +39,24 @@ namespace TypingMasterUserControl.Controls
             // An empty combo box skips its save, so the previously stored value is kept.
             if (!string.IsNullOrEmpty(CbChar.Text))
             {
-                _globalDatabase.SaveSetting(AllSetting.CHARACTER, CbChar.Text);
+                _globalDatabase.SaveSetting(AllSetting.CharPractice, CbChar.Text);
             }
             if (!string.IsNullOrEmpty(CbEssay.Text))
             {
-                _globalDatabase.SaveSetting(AllSetting.ESSAY, CbEssay.Text);
+                _globalDatabase.SaveSetting(AllSetting.EssayPractice, CbEssay.Text);
             }
             if (!string.IsNullOrEmpty(CbWords.Text))
             {
-                _globalDatabase.SaveSetting(AllSetting.WORD, CbWords.Text);
+                _globalDatabase.SaveSetting(AllSetting.WordPractice, CbWords.Text);
             }
             if (!string.IsNullOrEmpty(cbChunkSize.Text))
             {
-                _globalDatabase.SaveSetting(AllSetting.CHUNK_SIZE, cbChunkSize.Text);
+                _globalDatabase.SaveSetting(AllSetting.ESSAYChunk, cbChunkSize.Text);
             }
 
             // IsChecked is a nullable bool. An indeterminate (null) state is stored as "False", so
             // loading always reads back "True" or "False".
-            _globalDatabase.SaveSetting(AllSetting.ENGLISH_LANGUAGE, chkEngUI.IsChecked.HasValue ? chkEngUI.IsChecked.ToString(): false.ToString());
+            _globalDatabase.SaveSetting(AllSetting.OnEnglishUI, chkEngUI.IsChecked.HasValue ? chkEngUI.IsChecked.ToString(): false.ToString());
 
             var result= MessageBox.Show(GlobalCons.SETTING_SAVED_MSG, GlobalCons.MSG_TYPE_INFO, MessageBoxButton.YesNo, MessageBoxImage.Information);
             if (result == MessageBoxResult.Yes)
@@ -73,10 +73,10 @@ namespace TypingMasterUserControl.Controls
 
         private void Page_Loaded(object sender, RoutedEventArgs e)
         {
-            var character = _globalDatabase.GetSetting(AllSetting.CHARACTER.ToString());
-            var essay = _globalDatabase.GetSetting(AllSetting.ESSAY.ToString());
-            var words = _globalDatabase.GetSetting(AllSetting.WORD.ToString());
-            var chunkSize = _globalDatabase.GetSetting(AllSetting.CHUNK_SIZE.ToString());
+            var character = _globalDatabase.GetSetting(AllSetting.CharPractice.ToString());
+            var essay = _globalDatabase.GetSetting(AllSetting.EssayPractice.ToString());
+            var words = _globalDatabase.GetSetting(AllSetting.WordPractice.ToString());
+            var chunkSize = _globalDatabase.GetSetting(AllSetting.ESSAYChunk.ToString());
 
             CbChar.ComboSelectedIndex(character);
             CbEssay.ComboSelectedIndex(essay);
@@ -84,7 +84,7 @@ namespace TypingMasterUserControl.Controls
             cbChunkSize.ComboSelectedIndex(chunkSize);
 
 
-            var englishLanguage =  _globalDatabase.GetSetting(AllSetting.ENGLISH_LANGUAGE.ToString());
+            var englishLanguage =  _globalDatabase.GetSetting(AllSetting.OnEnglishUI.ToString());
             // An empty value means the setting was never saved and leaves the box unchecked. Any
             // other text must parse as a boolean, or Convert.ToBoolean throws.
             chkEngUI.IsChecked = englishLanguage != "" && Convert.ToBoolean(englishLanguage);

@@ -114,9 +114,28 @@ namespace TypingMasterUserControl.utility
                     {
                         string lessonName = GetLessonName(i, $"{i}.{j}");
                         if (lessonName != null)
+                        {
                             control.LName = lessonName;
+                            control.Uid = $"{i}.{j}";
+                            control.LTime = GetLessonTime(i, $"{i}.{j}");
+                        }
                     }
                 }
+            }
+        }
+        /// <summary>
+        /// The time setting for the chapter's content type, as Workbook.LoadSelectedLesson uses it.
+        /// </summary>
+        private static string GetLessonTime(int lesson, string value)
+        {
+            switch (LessonList.Lessons.First(o => o.Lesson == lesson && o.Chapter == value).ContentType)
+            {
+                case "C":
+                    return GlobalCons.LSN_CHAR_TIME;
+                case "W":
+                    return GlobalCons.LSN_WORD_TIME;
+                default:
+                    return GlobalCons.LSN_ESSAY_TIME;
             }
         }
         private static string GetLessonName(int lesson, string value)
