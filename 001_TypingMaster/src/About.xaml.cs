@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Typing.Master.Core;
 using TypingMaster.utility;
-using Typing.Master.Core.Properties;
 
 namespace TypingMaster
 {

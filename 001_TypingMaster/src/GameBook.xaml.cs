@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Typing.Master.Core;
-using Typing.Master.Core.Properties;
 using TypingMaster.utility;
 
 namespace TypingMaster

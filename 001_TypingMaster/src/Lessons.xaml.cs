@@ -8,6 +8,7 @@ using System.Windows.Input;
 using Typing.Master.Core;
 
 using TypingMaster.utility;
+using GlobalVariable = Typing.Master.Core.GlobalVariable;
 
 using TypingMasterUserControl.Controls;
 using TypingMasterUserControl.utility;

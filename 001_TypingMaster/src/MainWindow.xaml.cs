@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Navigation;
 using System.Security.Principal;
 using TypingMaster.utility;
+using GlobalVariable = Typing.Master.Core.GlobalVariable;
 
 namespace TypingMaster
 {

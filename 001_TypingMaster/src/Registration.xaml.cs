@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Typing.Master.Core;
 using TypingMaster.utility;
+using GlobalVariable = Typing.Master.Core.GlobalVariable;
 
 namespace TypingMaster
 {
@@ -61,10 +62,10 @@ namespace TypingMaster
         {
             try
             {
-                // Any result other than INVALID_ACCESS is accepted as a valid key; which access
+                // Any result other than None is accepted as a valid key; which access
                 // type it was is not kept.
                 var validate = GlobalExtensionMethod.VerifyMd5Hash(this.txtKey.Text, GlobalExtensionMethod.GetSerialNo(), Constant.replacer);
-                if (validate != AccessType.INVALID_ACCESS)
+                if (validate != AccessType.None)
                 {
                     // The stored registration is cleared first so the newly entered key replaces
                     // any earlier one.

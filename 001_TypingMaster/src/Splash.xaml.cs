@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using Typing.Master.Core;
 using TypingMaster.utility;
+using GlobalVariable = Typing.Master.Core.GlobalVariable;
 
 namespace TypingMaster
 {
@@ -25,8 +26,8 @@ namespace TypingMaster
             Constant.ConnectionString = string.Format(Constant.ConnectionString, path);
             this._globalDatabase = new GlobalDatabase(Constant.ConnectionString);
             this.InitializeComponent();
-            Utility.ExtensionMethods.LoadNativeLanguageCharacter();
-            Utility.ExtensionMethods.LoadFormalConstant();
+            utility.ExtensionMethods.LoadNativeLanguageCharacter();
+            utility.ExtensionMethods.LoadFormalConstant();
             //Check registration
             string mySerialNo = GlobalExtensionMethod.GetSerialNo();
             SystemInfo sysItem = this._globalDatabase.GetRegistration();
@@ -66,23 +67,23 @@ namespace TypingMaster
                
             }
             //Setting global variable
-            GlobalVariable.IsEnglishOn = this._globalDatabase.GetSetting(nameof(AllSetting.EnglishCharacter)) != ""
-                                         && Convert.ToBoolean(this._globalDatabase.GetSetting(nameof(AllSetting.EnglishCharacter)));
-            GlobalVariable.CharTime = this._globalDatabase.GetSetting(nameof(AllSetting.CharTime));
-            GlobalVariable.EssayTime = this._globalDatabase.GetSetting(nameof(AllSetting.EssayTime));
-            GlobalVariable.WordTime = this._globalDatabase.GetSetting(nameof(AllSetting.WordTime));
+            GlobalVariable.IsEnglishOn = this._globalDatabase.GetSetting(nameof(AllSetting.OnEnglishUI)) != ""
+                                         && Convert.ToBoolean(this._globalDatabase.GetSetting(nameof(AllSetting.OnEnglishUI)));
+            GlobalVariable.CharTime = this._globalDatabase.GetSetting(nameof(AllSetting.CharPractice));
+            GlobalVariable.EssayTime = this._globalDatabase.GetSetting(nameof(AllSetting.EssayPractice));
+            GlobalVariable.WordTime = this._globalDatabase.GetSetting(nameof(AllSetting.WordPractice));
             this._globalDatabase.GetLanguageContent();
 
         }
 
         /// <summary>
-        /// Sets HasPermission from the key check; any result other than INVALID_ACCESS grants
+        /// Sets HasPermission from the key check; any result other than None grants
         /// permission.
         /// </summary>
         private void CheckPermission(string userKey, string mySerialNo)
         {
             var validate = GlobalExtensionMethod.VerifyMd5Hash(userKey, mySerialNo, Constant.replacer);
-            if (validate == AccessType.INVALID_ACCESS)
+            if (validate == AccessType.None)
             {
                 GlobalVariable.HasPermission = false;
                 return;

@@ -8,6 +8,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Typing.Master.Core;
 using TypingMaster.utility;
+using GlobalVariable = Typing.Master.Core.GlobalVariable;
 using TypingMasterUserControl.Controls;
 
 namespace TypingMaster
@@ -57,7 +58,7 @@ namespace TypingMaster
 			{
 				ucEssayPractice.NavigationSource = "";
 				txtTime.SetCulture("pa-IN");
-				string offBackspace = _globalDatabase.GetSetting(AllSetting.IsOffBackspace.ToString());
+				string offBackspace = _globalDatabase.GetSetting(AllSetting.Backspace.ToString());
 				// A missing setting leaves Backspace Off checked.
 				this.ChkOffBackspace.IsChecked = String.IsNullOrEmpty(offBackspace) || Convert.ToBoolean(offBackspace);
 				GlobalDatabase.IsBackSpace = ChkOffBackspace;
@@ -540,7 +541,7 @@ namespace TypingMaster
 
 		private void ChkOffBackspace_Click(object sender, RoutedEventArgs e)
 		{
-			_globalDatabase.SaveSetting(AllSetting.IsOffBackspace, this.ChkOffBackspace.IsChecked.Value.ToString());
+			_globalDatabase.SaveSetting(AllSetting.Backspace, this.ChkOffBackspace.IsChecked.Value.ToString());
 		}
 
 		private void Page_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)

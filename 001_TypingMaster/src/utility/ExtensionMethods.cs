@@ -28,7 +28,7 @@ namespace TypingMaster.utility
             }
         }
         
-        public static Frame NavigateTo(DependencyObject currentThis)
+        public static Frame NavigateTo(this DependencyObject currentThis)
         {
             MainWindow mainFrameObject = new MainWindow();
             mainFrameObject.ClearFrame();
