@@ -175,13 +175,13 @@ namespace TypingMaster.Tests
         }
 
         [Fact]
-        public void KeyFetchAtStartIsRefusedByTheKeyService()
+        public async System.Threading.Tasks.Task KeyFetchAtStartIsRefusedByTheKeyService()
         {
             GlobalCons.KEY_SERVICE_URL = server.Address + "GetKey";
-            Assert.Equal("null", CommonMethod.PostKey("ENCODED", "98765|a@b.example", "Punjabi", "Simran").Result);
+            Assert.Equal("null", await CommonMethod.PostKey("ENCODED", "98765|a@b.example", "Punjabi", "Simran"));
 
             GlobalCons.KEY_SERVICE_URL = "http://127.0.0.1:1/GetKey";
-            Assert.Equal("null", CommonMethod.PostKey("ENCODED", "98765|a@b.example", "Punjabi", "Simran").Result);
+            Assert.Equal("null", await CommonMethod.PostKey("ENCODED", "98765|a@b.example", "Punjabi", "Simran"));
         }
     }
 }
