@@ -18,8 +18,6 @@ namespace TypingMasterUserControl.Controls
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
             tbName.Text = Name;
-            if (Name == "Space")
-                Width = 250;
         }
     }
 }
