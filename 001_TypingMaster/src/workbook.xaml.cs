@@ -204,11 +204,11 @@ namespace TypingMaster
 			// 0.75 formats as ".75", giving "2.75", which parses to 2.75.
 			GlobalVariable.TimeForCalculation = Convert.ToDouble(string.Format("{0}{1}", sw.Elapsed.Minutes, valueAfterConversion));
 
+			// True only when the clock ran out before the lesson was finished. It selects the
+			// result message and makes word lessons ignore keys.
+			IsTimeComplete = !LessonList.IsLessonOver; // Set time complete for work with msg.
 			if (LessonList.IsEssayLesson)
 			{
-				// True only when the clock ran out before the essay was finished. It selects the
-				// result message and makes word lessons ignore keys.
-				IsTimeComplete = !LessonList.IsLessonOver; // Set time complete for work with msg.
 				if (IsTimeComplete)
 				{
 					ucEssayPractice.DisplayTimeOver(true); // Update output for report.
@@ -343,6 +343,8 @@ namespace TypingMaster
 			}
 			// Reset report.
 			TypingReport.WrongCharList = new List<MiniSummary>();
+			IsTimeComplete = false;
+			CanvasResult.Visibility = Visibility.Hidden;
 			this.txtTime.Text = "";
 			lblWordSpeed.Text = "";
 			// Removing before adding keeps exactly one Dt_Tick handler however often a lesson is
@@ -600,11 +602,11 @@ namespace TypingMaster
 		private bool IsKeyIgnored(KeyEventArgs e)
 		{
 			// Shift and Alt alone neither start the timers nor count as typing. With Alt down, WPF
-			// reports Key.System and puts the real key in SystemKey. Once time is over in a word
-			// lesson, every key is swallowed.
+			// reports Key.System and puts the real key in SystemKey. Once a lesson is over, or
+			// time is over in a word lesson, every key is swallowed.
 			return e.Key == Key.LeftShift || e.Key == Key.RightShift ||
 				   e.Key == Key.LeftAlt || e.Key == Key.RightAlt ||
-				   e.SystemKey == Key.RightAlt ||
+				   e.SystemKey == Key.RightAlt || LessonList.IsLessonOver ||
 				   (LessonList.IsWordsContentType && IsTimeComplete);
 		}
 

@@ -587,6 +587,7 @@ namespace Typing.Master.Core
                 // failure is only logged.
                 string sql = "UPDATE userdetail set Completed=@content where ID= " + UserDetail.ID;
                 ExecuteNonQuery(sql, new System.Data.SQLite.SQLiteParameter("@content", content ?? string.Empty));
+                UserDetail.Completed = content ?? string.Empty;
             }
             catch (Exception ex)
             {

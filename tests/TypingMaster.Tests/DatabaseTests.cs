@@ -82,6 +82,7 @@ namespace TypingMaster.Tests
             GlobalDatabase.UserDetail = database.GetUserInfo("Gurleen");
             database.UpdateUserDetail("1.1,1.2");
             Assert.Equal("1.1,1.2", database.GetUserInfo("Gurleen").Completed);
+            Assert.Equal("1.1,1.2", GlobalDatabase.UserDetail.Completed);
             Assert.Equal("", database.GetUserInfo("Harpreet").Completed);
             Assert.Null(database.GetUserInfo("Nobody"));
         }

@@ -200,14 +200,14 @@ namespace TypingMasterUserControl.Controls
             {
                 selectedIndex = index;
 
-                if (circle == 1)
+                // Once the lesson is over the previous selectedKeyValue is kept, since the
+                // absolute index would be past the last entry.
+                if (circle == 1 && !LessonList.IsLessonOver)
                 {
                     selectedKeyValue = ucCompleteKeyboard.ButtonFindNextWord(keyValuePairs[index]);
                 }
                 else if (!LessonList.IsLessonOver)
                 {
-                    // Once the lesson is over the previous selectedKeyValue is kept, since the
-                    // absolute index would be past the last entry.
                     selectedKeyValue = ucCompleteKeyboard.ButtonFindNextWord(keyValuePairs[(circle - 1) * 12 + index]);
                 }
                 subIndex = 0;
@@ -361,9 +361,10 @@ namespace TypingMasterUserControl.Controls
         {
             // Clear previously stored data and reset indices.
             selectedKeyValue.Clear();
+            // circle first: the selectedIndex setter's end-of-lesson check reads it.
+            circle = 1;
             selectedIndex = 0;
             subIndex = 0;
-            circle = 1;
             counter = 0;
 
             // Display the ButtonPractice UI element.

@@ -64,6 +64,8 @@ namespace TypingMasterUserControl.Controls
         /// </summary>
         public void Load()
         {
+            // Only essays make a report; without one the control is left as it is.
+            if (string.IsNullOrEmpty(TypingReport.Completed)) return;
             // In .NET format strings "/" is the culture's date separator, so the output may not
             // use slashes.
             lblDate.Content = DateTime.Now.ToString("dd/MM/yyyy");

@@ -59,7 +59,7 @@ namespace TypingMasterUserControl.Controls
             else if (input.Length > 0)
             {
                 ucCompleteKeyboard.WrongButtonPressed(input.LastOrDefault().ToString().ToUpper(), GlobalDatabase.Music.IsChecked.Value, "");
-                TypingReport.WrongChar(input.LastOrDefault().ToString(), words[currentWordIndex][input.Length - 1].ToString());
+                TypingReport.WrongChar(input.LastOrDefault().ToString(), words[currentWordIndex][Math.Min(input.Length, words[currentWordIndex].Length) - 1].ToString());
                 // Setting Text raises TextChanged again. The shortened input is again a prefix of
                 // the word, so that pass records no second error.
                 InputTextBox.Text = input.Substring(0, input.Length - 1);

@@ -33,7 +33,7 @@ namespace TypingMasterUserControl.utility
                                 // Skips empty entries, e.g. "3,5," splits into "3", "5" and "".
                                 if (!string.IsNullOrEmpty(coNo))
                                 {
-                                    var labelObject = (LessonLabel)tbLesson.FindElementByUid(coNo);                                
+                                    var labelObject = GlobalExtensionMethod.FindByUid<LessonLabel>(tbLesson, coNo);
                                     if (labelObject != null)
                                     {
                                         labelObject.LIcon = "◉";
