@@ -152,7 +152,8 @@ namespace Typing.Master.Core
         private static int ChangeFontSize(string connectionString, int step)
         {
             var globalDatabase = new GlobalDatabase(connectionString);
-            int size = Convert.ToInt32(globalDatabase.GetSetting(AllSetting.FontSize.ToString())) + step;
+            // At least 1: a size of 0 cannot be applied, and every workbook applies the saved size.
+            int size = Math.Max(1, Convert.ToInt32(globalDatabase.GetSetting(AllSetting.FontSize.ToString())) + step);
             globalDatabase.SaveSetting(AllSetting.FontSize, size.ToString());
             return size;
         }

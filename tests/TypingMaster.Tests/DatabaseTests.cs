@@ -99,6 +99,8 @@ namespace TypingMaster.Tests
             Assert.Equal(21, CommonMethod.IncreaseFontSize(connectionString));
             Assert.Equal(20, CommonMethod.DecreaseFontSize(connectionString));
             Assert.Equal("20", database.GetSetting("FontSize"));
+            database.SaveSetting(AllSetting.FontSize, "1");
+            Assert.Equal(1, CommonMethod.DecreaseFontSize(connectionString));
         }
 
         [Fact]

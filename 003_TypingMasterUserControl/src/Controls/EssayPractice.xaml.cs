@@ -44,8 +44,12 @@ namespace TypingMasterUserControl.Controls
         public void Load()
         {
             if (NavigationSource == "Report")
+            {
+                // Kept once, for the return from the report; a later Load (Restart) starts anew.
+                NavigationSource = string.Empty;
                 return;
-            var words = LessonList.SelectedLesson.Content.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+            var words = LessonList.SelectedLesson.Content.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
             int.TryParse(_globalDatabase.GetSetting(AllSetting.ESSAYChunk.ToString()), out int chunkSize);
             if (chunkSize <= 0)
                 chunkSize = words.Length;
@@ -69,9 +73,11 @@ namespace TypingMasterUserControl.Controls
 
         private void EssayInputTextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
-            TypingReport.TotalWordTyped = TypedText.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Length;
-            // A chunk typed to its end makes way for the next; the last one ends the lesson.
-            if (chunkIndex >= chunks.Count || EssayInputTextBox.Text.Length < chunks[chunkIndex].Length)
+            // Typed characters, as Workbook's live speed (CommonMethod.Speed) expects.
+            TypingReport.TotalWordTyped = TypedText.Length;
+            // A chunk typed to its end makes way for the next; the last one ends the lesson. The
+            // space typed after a chunk's last word starts the next box, so it is not counted.
+            if (chunkIndex >= chunks.Count || EssayInputTextBox.Text.TrimStart().Length < chunks[chunkIndex].Length)
                 return;
             chunkIndex++;
             if (chunkIndex < chunks.Count)
