@@ -99,7 +99,7 @@ INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('WB_START_BTN
 INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('UPI_INFO_1', 'Pay by UPI and send us the payment details to get your key.', 'ਕੁੰਜੀ ਲੈਣ ਲਈ UPI ਰਾਹੀਂ ਭੁਗਤਾਨ ਕਰੋ ਅਤੇ ਭੁਗਤਾਨ ਦਾ ਵੇਰਵਾ ਸਾਨੂੰ ਭੇਜੋ।');
 INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('MAIN_WEBSITE_NAME', 'content.example', 'content.example');
 INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('MAIN_WEBSITE', 'https://content.example/', 'https://content.example/');
-INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('PURCHASE_URL', 'https://content.example/Punjabi_Typing_Master/Purchase', 'https://content.example/Punjabi_Typing_Master/Purchase');
+INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('PURCHASE_URL', 'https://content.example/Punjabi_Typing_Master/Purchase/', 'https://content.example/Punjabi_Typing_Master/Purchase/');
 INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('REPORT_URL', 'https://content.example/Punjabi_Typing_Master/ReportIssue', 'https://content.example/Punjabi_Typing_Master/ReportIssue');
 INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('DOWNLOAD_LATEST', 'https://content.example/Punjabi_Typing_Master/Download', 'https://content.example/Punjabi_Typing_Master/Download');
 INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('LESSONS_DATA_URL', 'https://content.example/Punjabi_Typing_Master/LessonContent.xml', 'https://content.example/Punjabi_Typing_Master/LessonContent.xml');
@@ -158,5 +158,8 @@ INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('SETTING_SAVE
 INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('LESSON_UPDATE_SMS', 'The lessons are updated.', 'ਪਾਠ ਨਵੇਂ ਕਰ ਦਿੱਤੇ ਗਏ ਹਨ।');
 INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('CONTENT_UPDATE_SMS', 'The texts are updated.', 'ਲਿਖਤਾਂ ਨਵੀਆਂ ਕਰ ਦਿੱਤੀਆਂ ਗਈਆਂ ਹਨ।');
 INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('GAME_OVER_MSG', 'Game over.', 'ਖੇਡ ਖ਼ਤਮ।');
-INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('MISSED', 'Missed: ', 'ਖੁੰਝੇ: ');
-INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('TYPED_CHARACTERS', 'Typed: ', 'ਟਾਈਪ ਕੀਤੇ: ');
+INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('MISSED', 'Missed', 'ਖੁੰਝੇ');
+INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('TYPED_CHARACTERS', 'Typed', 'ਟਾਈਪ ਕੀਤੇ');
+INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('BALLON_SPEED', 'Balloon speed', 'ਗੁਬਾਰਿਆਂ ਦੀ ਰਫ਼ਤਾਰ');
+INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('BALLON_COUNT', 'Balloon count', 'ਗੁਬਾਰਿਆਂ ਦੀ ਗਿਣਤੀ');
+INSERT INTO LanguageContent (Key, English, NativeLanguage) VALUES ('LSN_NEW_ESSAY_CHECKBOX', 'Add new essay', 'ਨਵਾਂ ਲੇਖ ਜੋੜੋ');

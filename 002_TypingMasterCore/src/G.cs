@@ -47,7 +47,7 @@ namespace Typing.Master.Core
         public static String _2 = "Sit Silt Lit Fit Wit Will Rill Trill Mill Pill Lity Salt Hilth Lith End Mend Lend Pend  Bend Nile, Ship Chip Hip Hilp Mip Wave Hunk Hunter Huh Heee Huh Hee Hah Hooo Hoo Hoor Ghee Ghi Yeh Lil Hui Hoor Geee";
         public static String _3 = "Italy China Honkong Chinese Hotel Printf Int Long Id Sign Spine Line Lines Lined";
         /// <summary>
-        /// Left null, so KeyI offers only three passages; anything that indexes the four passages
+        /// Left null, so I offers only three passages; anything that indexes the four passages
         /// in order must skip this one.
         /// </summary>
         public static String _4;
@@ -57,7 +57,7 @@ namespace Typing.Master.Core
     {
         public static String _1 = "John John How Jew Hui Hijk What Huk Hujk Jhinnah Tukian Jack Jill Jethro Jessica Chijycching Foord Hujx Lixty Lord Ticket";
         /// <summary>
-        /// KeyJ, like several classes below, declares only FirstText with content. The other three
+        /// J, like several classes below, declares only _1 with content. The other three
         /// passages are null, not empty strings.
         /// </summary>
         public static String _2;
@@ -123,8 +123,8 @@ namespace Typing.Master.Core
         public static String _1 = ":: ;; ; : ; : :: ;; ; :::; ;; ::: ;: ;::;::: ;; :; ;:; ;:: ;: ;;::;; :;;:: ;;;;:::: ;: :;;:;; ;;:";
 
         /// <summary>
-        /// Oem1 and the other Oem classes declare no SecondText at all, so code that reaches
-        /// SecondText by name or reflection finds no field, not a null one.
+        /// Oem1 and the other Oem classes declare no _2 at all, so code that reaches
+        /// _2 by name or reflection finds no field, not a null one.
         /// </summary>
         public static String _3 = "; ;; ;; :: ;";
 
@@ -167,7 +167,7 @@ namespace Typing.Master.Core
     }
 
     /// <summary>
-    /// OemComma has neither SecondText nor FourthText declared, so it offers at most two passages.
+    /// OemComma has neither _2 nor _4 declared, so it offers at most two passages.
     /// </summary>
     public static class OemComma
     {
