@@ -5,6 +5,10 @@ CREATE TABLE userdetail (ID INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT, Comple
 CREATE TABLE systeminfo (ID INTEGER PRIMARY KEY AUTOINCREMENT, SystemKey TEXT, UserKey TEXT);
 CREATE TABLE Setting (ID INTEGER PRIMARY KEY, NameOfObject TEXT, Value TEXT);
 INSERT INTO Setting (ID, NameOfObject, Value) VALUES (1, 'FontSize', '20');
+INSERT INTO Setting (ID, NameOfObject, Value) VALUES (6, 'CharPractice', '5');
+INSERT INTO Setting (ID, NameOfObject, Value) VALUES (7, 'WordPractice', '5');
+INSERT INTO Setting (ID, NameOfObject, Value) VALUES (8, 'EssayPractice', '5');
+INSERT INTO Setting (ID, NameOfObject, Value) VALUES (11, 'ESSAYChunk', '50');
 INSERT INTO Lessons (Name, Lesson, Chapter, Content, TotalTime, ContentType, Character) VALUES ('ਪ ਰ ਕ ਤ : ਅੱਖਰ', 1, '1.1', 'ਪ ਪ ਰ ਰ ਕ ਕ ਤ ਤ ਪਰ ਪਕ ਪਤ ਰਪ ਰਕ ਰਤ ਕਪ ਕਰ ਕਤ ਤਪ ਤਰ ਤਕ', 5, 'C', 'ਪਰਕਤ');
 INSERT INTO Lessons (Name, Lesson, Chapter, Content, TotalTime, ContentType, Character) VALUES ('ਪ ਰ ਕ ਤ : ਸ਼ਬਦ', 1, '1.2', 'ਪਰ ਤਕਰ ਕਤਪ ਰਪ ਪਰਕ ਤਕਰ ਕਤ ਰਪਤ ਪਰਕ ਤਕ ਕਤਪ ਰਪਤ ਪਰ ਤਕਰ ਕਤਪ ਰਪ ਪਰਕ ਤਕਰ ਕਤ ਰਪਤ ਪਰਕ ਤਕ ਕਤਪ ਰਪਤ ਪਰ ਤਕਰ ਕਤਪ ਰਪ ਪਰਕ ਤਕਰ', 5, 'W', '');
 INSERT INTO Lessons (Name, Lesson, Chapter, Content, TotalTime, ContentType, Character) VALUES ('ਪ ਰ ਕ ਤ : ਪੈਰਾ', 1, '1.3', 'ਰਕ ਪਤਕ ਤਪਰ ਕਰ ਰਕਤ ਪਤਕ ਤਪ ਕਰਪ ਰਕਤ ਪਤ ਤਪਰ ਕਰਪ ਰਕ ਪਤਕ ਤਪਰ ਕਰ ਰਕਤ ਪਤਕ ਤਪ ਕਰਪ ਰਕਤ ਪਤ ਤਪਰ ਕਰਪ ਰਕ ਪਤਕ ਤਪਰ ਕਰ ਰਕਤ ਪਤਕ ਤਪ ਕਰਪ ਰਕਤ ਪਤ ਤਪਰ ਕਰਪ ਰਕ ਪਤਕ ਤਪਰ ਕਰ', 5, 'P', '');

@@ -391,7 +391,7 @@ namespace Typing.Master.Core
             else
             {
                 // Recursively search child elements (visual tree)
-                for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
+                for (int i = 0; parent is Visual && i < VisualTreeHelper.GetChildrenCount(parent); i++)
                 {
                     DependencyObject child = VisualTreeHelper.GetChild(parent, i);
                     var found = FindByUid<T>(child, uid);

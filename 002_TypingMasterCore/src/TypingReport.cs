@@ -62,16 +62,16 @@ namespace Typing.Master.Core
 
             TotalWordTyped = GlobalExtensionMethod.WordsLength(TotalTypedContent);
             Time = GlobalVariable.ConsumedTime + " Minute";
-            TotalWords = GlobalExtensionMethod.WordsLength(LessonList.SelectedLesson.Content);
+            TotalWords = GlobalExtensionMethod.WordsLength(selectedLesson);
             // The ratio is rounded to 2 places, then scaled. For example, 30 of 40 words gives
             // 0.75, shown as "75.00". Lesson content with no words makes the decimal division
             // throw.
             Completed =
                 (decimal.Round(Convert.ToDecimal(GlobalExtensionMethod.WordsLength(TotalTypedContent)) /
-                              GlobalExtensionMethod.WordsLength(LessonList.SelectedLesson.Content), 2) * 100).ToString();
+                              GlobalExtensionMethod.WordsLength(selectedLesson), 2) * 100).ToString();
             // Accuracy compares only as much lesson text as was typed. The Substring needs
             // selectedLesson to be at least that long.
-            if (TotalTypedContent.Length >= LessonList.SelectedLesson.Content.Length)
+            if (TotalTypedContent.Length >= selectedLesson.Length)
             {
                 var typingResult = GlobalExtensionMethod.CheckAccuracy(selectedLesson, TotalTypedContent);
                 Accuracy = typingResult.Accuracy;

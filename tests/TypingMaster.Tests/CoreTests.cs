@@ -22,6 +22,13 @@ namespace TypingMaster.Tests
             Assert.Equal(66.67, TypingReport.Accuracy);
             Assert.Equal("02", TypingReport.Speed);
             Assert.Equal(4, TypingReport.TotalWords);
+
+            // An essay saved with a line break and a double space is reported as practised.
+            LessonList.SelectedLesson = new LessonsData { Content = "abcd efgh\nijkl  mnop qrst" };
+            TypingReport.TotalTypedContent = "abcd efgh ijkl mnop qrst";
+            TypingReport.CalculateTypingReport("abcd efgh ijkl mnop qrst");
+            Assert.Equal("100", TypingReport.Completed);
+            Assert.Equal(100, TypingReport.Accuracy);
         }
 
         [Fact]

@@ -91,8 +91,10 @@ namespace TypingMaster.Tests
         public void SettingsAreInsertedThenUpdatedAndTheFontSizeSteps()
         {
             var database = new GlobalDatabase(connectionString);
-            Assert.Equal("", database.GetSetting(AllSetting.CharPractice.ToString()));
-            database.SaveSetting(AllSetting.CharPractice, "3");
+            Assert.Equal("", database.GetSetting(AllSetting.Backspace.ToString()));
+            database.SaveSetting(AllSetting.Backspace, "True");
+            Assert.Equal("True", database.GetSetting(AllSetting.Backspace.ToString()));
+            Assert.Equal("5", database.GetSetting(AllSetting.CharPractice.ToString()));
             database.SaveSetting(AllSetting.CharPractice, "10");
             Assert.Equal("10", database.GetSetting(AllSetting.CharPractice.ToString()));
 

@@ -366,6 +366,7 @@ namespace TypingMasterUserControl.Controls
             selectedIndex = 0;
             subIndex = 0;
             counter = 0;
+            isMatched = true;
 
             // Display the ButtonPractice UI element.
             Visibility = Visibility.Visible;

@@ -124,6 +124,8 @@ namespace TypingMasterUserControl.Controls
                             _missedCount = 0;
                             MissedCountLabel.Content = GlobalCons.MISSED + $" : {_missedCount}";
                             GameCanvas.Children.Clear();
+                            _balloons.Clear();
+                            break;
                         }
                     }
                 }

@@ -68,7 +68,7 @@ namespace TypingMasterUserControl.Controls
 
         private string TypedText
         {
-            get { return string.Join(" ", typedChunks.Concat(new[] { EssayInputTextBox.Text })).Trim(); }
+            get { return string.Join(" ", typedChunks.Concat(new[] { EssayInputTextBox.Text.TrimStart() })).Trim(); }
         }
 
         private void EssayInputTextBox_TextChanged(object sender, TextChangedEventArgs e)
@@ -126,7 +126,7 @@ namespace TypingMasterUserControl.Controls
         public void BuildReport()
         {
             TypingReport.TotalTypedContent = TypedText;
-            TypingReport.CalculateTypingReport(LessonList.SelectedLesson.Content);
+            TypingReport.CalculateTypingReport(string.Join(" ", chunks));
             BtnReport.Visibility = Visibility.Visible;
         }
 
