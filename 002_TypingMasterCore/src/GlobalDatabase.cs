@@ -32,10 +32,11 @@ namespace Typing.Master.Core
 
         #region Constructor
         /// <summary>
-        /// Each new instance replaces the static connection that all other instances use.
+        /// Each new instance disposes and replaces the static connection that all other instances use.
         /// </summary>
         public GlobalDatabase(string connectionString) 
         {
+            SqliteConn?.Dispose();
             SqliteConn = CreateConnection(connectionString);
         }
         #endregion
@@ -362,7 +363,7 @@ namespace Typing.Master.Core
         {
             try
             {
-                var sql = "Insert into setting('ID','NameOfObject','Value') values(" + id + ",@type,@info)";
+                var sql = "Insert or replace into setting('ID','NameOfObject','Value') values(" + id + ",@type,@info)";
                 ExecuteNonQuery(sql,
                     new System.Data.SQLite.SQLiteParameter("@type", type ?? string.Empty),
                     new System.Data.SQLite.SQLiteParameter("@info", info ?? string.Empty));
@@ -463,7 +464,7 @@ namespace Typing.Master.Core
 
         /// <summary>
         /// The enum value doubles as the row ID. An existing setting with an empty value counts as
-        /// absent and goes down the insert path.
+        /// absent and goes down the insert path, which replaces the row.
         /// </summary>
         public void SaveSetting(AllSetting allSetting, string info)
         {

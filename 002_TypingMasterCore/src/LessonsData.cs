@@ -598,13 +598,15 @@ namespace Typing.Master.Core
         {
             try
             {
-                var ping = new System.Net.NetworkInformation.Ping();
-                var result = ping.Send("www.google.com", 1000); // 1 second
-                if (result != null)
+                using (var ping = new System.Net.NetworkInformation.Ping())
                 {
-                    return result.Status == System.Net.NetworkInformation.IPStatus.Success;
+                    var result = ping.Send("www.google.com", 1000); // 1 second
+                    if (result != null)
+                    {
+                        return result.Status == System.Net.NetworkInformation.IPStatus.Success;
+                    }
+                    return false;
                 }
-                return false;
             }
             catch
             {
@@ -788,7 +790,7 @@ namespace Typing.Master.Core
         public readonly DispatcherTimer dt = new DispatcherTimer();
         public readonly Stopwatch sw = new Stopwatch();
         public readonly Stopwatch notTyping = new Stopwatch();
-        public readonly Func<TimeSpan, double> timeInDouble = ts => ts.Minutes + ts.Seconds / 60d;
+        public readonly Func<TimeSpan, double> timeInDouble = ts => (int)ts.TotalMinutes + ts.Seconds / 60d;
         public List<string> completeChunks = new List<string>();
         private string _ConnectionString = string.Empty;
         public TextBlock _txtLessonName = null;

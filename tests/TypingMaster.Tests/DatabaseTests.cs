@@ -94,6 +94,9 @@ namespace TypingMaster.Tests
             Assert.Equal("", database.GetSetting(AllSetting.Backspace.ToString()));
             database.SaveSetting(AllSetting.Backspace, "True");
             Assert.Equal("True", database.GetSetting(AllSetting.Backspace.ToString()));
+            database.SaveSetting(AllSetting.Backspace, "");
+            database.SaveSetting(AllSetting.Backspace, "False");
+            Assert.Equal("False", database.GetSetting(AllSetting.Backspace.ToString()));
             Assert.Equal("5", database.GetSetting(AllSetting.CharPractice.ToString()));
             database.SaveSetting(AllSetting.CharPractice, "10");
             Assert.Equal("10", database.GetSetting(AllSetting.CharPractice.ToString()));
