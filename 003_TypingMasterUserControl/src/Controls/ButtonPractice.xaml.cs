@@ -231,7 +231,7 @@ namespace TypingMasterUserControl.Controls
 
             // Check if any key values are selected and if the pressed key matches.
             bool keyValueAvailable = selectedKeyValue.Any();
-            bool keyMatched = resultKeyName.Value == selectedKeyValue[subIndex];
+            bool keyMatched = keyValueAvailable && resultKeyName.Value == selectedKeyValue[subIndex];
 
             if (keyValueAvailable)
             {
@@ -272,7 +272,7 @@ namespace TypingMasterUserControl.Controls
             }
 
             // Update UI with the next word and focus the next button.
-            CurrentWord.Content = selectedKeyValue[subIndex];
+            CurrentWord.Content = selectedKeyValue.ElementAtOrDefault(subIndex);
             // Typed buttons are disabled, so the first enabled one is the next expected key.
             FocusNextEnabledButton();
         }
@@ -341,7 +341,7 @@ namespace TypingMasterUserControl.Controls
         public void KeyboardHighLight(bool isMusicOff, string key = "")
         {
             // Retrieve key value.
-            GetKeyValue(selectedKeyValue[subIndex]);
+            GetKeyValue(selectedKeyValue.ElementAtOrDefault(subIndex));
 
             // Update the Keyboard Display
             ucCompleteKeyboard.ReloadHand();

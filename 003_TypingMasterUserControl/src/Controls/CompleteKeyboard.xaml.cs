@@ -184,9 +184,9 @@ namespace TypingMasterUserControl.Controls
             // swallowed.
             if (excludedKeys.Contains(e.Key) || e.Key != targetKey)
             {
-                // A key whose name appears anywhere in NextChar, ignoring case, is not counted.
+                // A key named by one of NextChar's '|' parts, ignoring case, is not counted.
                 // This keeps the modifier of a piped pair from scoring an error.
-                if (!NextChar.ToLower().Contains(e.Key.ToString().ToLower()))
+                if (!NextChar.ToLower().Split('|').Contains(e.Key.ToString().ToLower()))
                 {
                     HandleWrongKey(e, NextChar);
                 }

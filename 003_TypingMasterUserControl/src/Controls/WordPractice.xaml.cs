@@ -39,8 +39,10 @@ namespace TypingMasterUserControl.Controls
                 if (input == words[currentWordIndex])
                 {
                     currentWordIndex++;
-                    // Clear raises TextChanged with empty input, which the prefix branch ignores.
+                    // Clear raises TextChanged with empty input, which the prefix branch ignores;
+                    // the count that pass adds is taken back, as no key was typed.
                     InputTextBox.Clear();
+                    TypingReport.TotalWordTyped--;
 
                     // Check if all words are typed
                     if (currentWordIndex >= words.Length)
@@ -56,13 +58,15 @@ namespace TypingMasterUserControl.Controls
                     }
                 }
             }
-            else if (input.Length > 0)
+            else if (input.Length > 0 && currentWordIndex < words.Length)
             {
                 ucCompleteKeyboard.WrongButtonPressed(input.LastOrDefault().ToString().ToUpper(), GlobalDatabase.Music.IsChecked.Value, "");
                 TypingReport.WrongChar(input.LastOrDefault().ToString(), words[currentWordIndex][Math.Min(input.Length, words[currentWordIndex].Length) - 1].ToString());
-                // Setting Text raises TextChanged again. The shortened input is again a prefix of
-                // the word, so that pass records no second error.
-                InputTextBox.Text = input.Substring(0, input.Length - 1);
+                // Setting Text raises TextChanged again, and its count is taken back. All the key
+                // added is removed, so the shortened input is again a prefix of the word and that
+                // pass records no second error.
+                InputTextBox.Text = input.Substring(0, input.Length - Math.Max(1, e.Changes.Sum(o => o.AddedLength)));
+                TypingReport.TotalWordTyped--;
                 InputTextBox.CaretIndex = InputTextBox.Text.Length;
             }
         }

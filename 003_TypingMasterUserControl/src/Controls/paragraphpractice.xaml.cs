@@ -39,11 +39,13 @@ namespace TypingMasterUserControl.Controls
         private void FindNextWord()
         {
             // Tries the longest sequence first, from MaxLengthChar down to 1, so a multi-character
-            // entry in NextCharValue wins over its first character alone.
+            // entry in NextCharValue wins over its first character alone. RequiredValue is cleared
+            // first, so no key is taken once the whole text is typed.
+            RequiredValue = string.Empty;
             for (int i = FormalCons.MaxLengthChar; i >= 1; i--)
             {
                 // The length check keeps Substring inside the lesson text. Once the whole text is
-                // typed no length fits, and NextChar and RequiredValue keep their last values.
+                // typed no length fits, and NextChar keeps its last value.
                 if (!string.IsNullOrEmpty(CenterTextBlock.Text) && (ParagraphInputTextBox.Text.Length + i) <= CenterTextBlock.Text.Length)
                 {
                     var maxChar = CenterTextBlock.Text.Substring(ParagraphInputTextBox.Text.Length, i);

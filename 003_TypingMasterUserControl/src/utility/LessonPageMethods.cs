@@ -24,8 +24,7 @@ namespace TypingMasterUserControl.utility
             {
                 if (!string.IsNullOrEmpty(GlobalDatabase.UserDetail.Completed))
                 {
-                        // A value without a comma is taken as one element name and looked up with
-                        // FindName rather than by Uid.
+                        // A value without a comma is one lesson, looked up by Uid like the others.
                         if (GlobalDatabase.UserDetail.Completed.Contains(','))
                         {
                             foreach (var coNo in GlobalDatabase.UserDetail.Completed.Split(','))
@@ -44,7 +43,7 @@ namespace TypingMasterUserControl.utility
                         }
                         else
                         {
-                            var labelObject = (LessonLabel)tbLesson.FindName(GlobalDatabase.UserDetail.Completed);
+                            var labelObject = GlobalExtensionMethod.FindByUid<LessonLabel>(tbLesson, GlobalDatabase.UserDetail.Completed);
                             labelObject.LIcon = "◉";
                             labelObject.CustomForeground = Brushes.DarkGreen;
                         }
