@@ -252,7 +252,7 @@ namespace TypingMaster
         private void GoLeft()
         {
             //  Move to previous tab
-            tbLesson.SelectedIndex -= 1;
+            tbLesson.SelectedIndex = Math.Max(0, tbLesson.SelectedIndex - 1);
         }
 
         #endregion
@@ -344,10 +344,14 @@ namespace TypingMaster
         private void TxtStoryContent_TextChanged(object sender, TextChangedEventArgs e)
         {
             // The count is the number of space-separated pieces, e.g. "ab cd ef" gives 3 and "a
-            // b" gives 3. Text with no space leaves the label unchanged.
+            // b" gives 3. Text with no space counts as one word, or none when blank.
             if (txtStoryContent.Text().Contains(' '))
             {
                 lblContentLength.Content = txtStoryContent.Text().Split(' ').Length;
+            }
+            else
+            {
+                lblContentLength.Content = string.IsNullOrWhiteSpace(txtStoryContent.Text()) ? 0 : 1;
             }
         }
 

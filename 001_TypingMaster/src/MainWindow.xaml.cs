@@ -98,21 +98,18 @@ namespace TypingMaster
 
         private void About_Click(object sender, RoutedEventArgs e)
         {
-            MainWindow temp = new MainWindow();
-            temp.ClearFrame();
+            ClearFrame();
             _mainFrame.Navigate(new About());
         }
         private void Help_Click(object sender, RoutedEventArgs e)
         {
-            MainWindow temp = new MainWindow();
-            temp.ClearFrame();
+            ClearFrame();
             _mainFrame.Navigate(new Help());
         }
 
         private void BtnReport_Click(object sender, RoutedEventArgs e)
         {
-            MainWindow temp = new MainWindow();
-            temp.ClearFrame();
+            ClearFrame();
             _mainFrame.Navigate(new ReportIssue());
         }
         private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
@@ -128,8 +125,7 @@ namespace TypingMaster
 
         private void BtnSetting_Click(object sender, RoutedEventArgs e)
         {
-            MainWindow temp = new MainWindow();
-            temp.ClearFrame();
+            ClearFrame();
             _mainFrame.Navigate(new Setting());
         }
 

@@ -256,7 +256,8 @@ namespace TypingMaster
 			List<string> chapters = !completed.Contains(",") ? new List<string> { completed, LessonList.SelectedLesson.Chapter } : completed.Split(',').ToList();
 			chapters.Add(LessonList.SelectedLesson.Chapter);
 
-			_globalDatabase.UpdateUserDetail(string.Join(",", chapters.Distinct()));
+			// Empty entries are dropped, so with nothing completed yet the chapter is saved alone.
+			_globalDatabase.UpdateUserDetail(string.Join(",", chapters.Where(o => o != "").Distinct()));
 		}
 		private string CalculateAccuracy()
 		{
@@ -450,15 +451,17 @@ namespace TypingMaster
 
 			BtnPlay.Visibility = Visibility.Visible;
 			BtnPause.Visibility = Visibility.Hidden;
-			if (LessonList.IsCharContentType)
+			// The text boxes toggle only once a key has started the run, so Play before the first
+			// key leaves them enabled.
+			if (isTypingStart && LessonList.IsWordsContentType)
 			{
 				ucWordPractice.ToggleWordsTextBox();
 			}
-			if (LessonList.IsEssayLesson)
+			if (isTypingStart && LessonList.IsEssayLesson)
 			{
 				ucEssayPractice.ToggleEssayTextBox();
 			}
-			if (LessonList.IsParagraphContentType)
+			if (isTypingStart && LessonList.IsParagraphContentType)
 			{
 				ucParagraphPractice.ToggleParagraphTextBox();
 			}
@@ -474,11 +477,11 @@ namespace TypingMaster
 
 			BtnPlay.Visibility = Visibility.Hidden;
 			BtnPause.Visibility = Visibility.Visible;
-			if (LessonList.IsCharContentType)
+			if (isTypingStart && LessonList.IsWordsContentType)
 			{
 				ucWordPractice.ToggleWordsTextBox();
 			}
-			if (LessonList.IsEssayLesson)
+			if (isTypingStart && LessonList.IsEssayLesson)
 			{
 				ucEssayPractice.ToggleEssayTextBox();
 			}
@@ -494,7 +497,7 @@ namespace TypingMaster
 					}
 				}
 			}
-			if (LessonList.IsParagraphContentType)
+			if (isTypingStart && LessonList.IsParagraphContentType)
 			{
 				ucParagraphPractice.ToggleParagraphTextBox();
 			}
@@ -551,6 +554,7 @@ namespace TypingMaster
 			#region
 			if (e.Key == Key.Escape)
 			{
+				CommonMethod.StopTimers(sw, notTyping, dt, ref isTypingStart);
 				this.NavigateTo().Navigate(new Lessons());
 				return;
 			}
@@ -606,7 +610,7 @@ namespace TypingMaster
 			// time is over in a word lesson, every key is swallowed.
 			return e.Key == Key.LeftShift || e.Key == Key.RightShift ||
 				   e.Key == Key.LeftAlt || e.Key == Key.RightAlt ||
-				   e.SystemKey == Key.RightAlt || LessonList.IsLessonOver ||
+				   e.SystemKey == Key.LeftAlt || e.SystemKey == Key.RightAlt || LessonList.IsLessonOver ||
 				   (LessonList.IsWordsContentType && IsTimeComplete);
 		}
 

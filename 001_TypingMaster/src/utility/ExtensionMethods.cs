@@ -30,8 +30,8 @@ namespace TypingMaster.utility
         
         public static Frame NavigateTo(this DependencyObject currentThis)
         {
-            MainWindow mainFrameObject = new MainWindow();
-            mainFrameObject.ClearFrame();
+            MainWindow mainFrameObject = Window.GetWindow(currentThis) as MainWindow;
+            mainFrameObject?.ClearFrame();
             Frame mainFrame = null;
             // Walks up from the parent, not the element itself, and stops at the first Frame
             // ancestor, so nested pages reach their nearest enclosing Frame.
