@@ -31,7 +31,6 @@ namespace TypingMaster.utility
         public static Frame NavigateTo(this DependencyObject currentThis)
         {
             MainWindow mainFrameObject = Window.GetWindow(currentThis) as MainWindow;
-            mainFrameObject?.ClearFrame();
             Frame mainFrame = null;
             // Walks up from the parent, not the element itself, and stops at the first Frame
             // ancestor, so nested pages reach their nearest enclosing Frame.
@@ -39,6 +38,8 @@ namespace TypingMaster.utility
             {
                 mainFrame = obj as Frame;
             }
+            // Cleared once the walk is done, so the page is still inside the Frame while it runs.
+            mainFrameObject?.ClearFrame();
             if (mainFrame != null)
             {
                 // Empties the Frame's back stack one entry at a time until RemoveBackEntry returns
