@@ -46,7 +46,7 @@ namespace TypingMaster
         [DebuggerNonUserCode]
         public void InitializeComponent()
         {
-            this.StartupUri = new System.Uri("src/MainWindow.xaml", System.UriKind.Relative);
+            this.StartupUri = new System.Uri("MainWindow.xaml", System.UriKind.Relative);
         }
 
         /// <summary>
