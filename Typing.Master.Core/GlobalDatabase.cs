@@ -108,22 +108,22 @@ namespace Typing.Master.Core
         /// </summary>
         public static void ExecuteNonQuery(string query)
         {
-            System.Data.SQLite.SQLiteCommand cmd1 = SqliteConn.CreateCommand();
-            cmd1.CommandText = query;
-            if (cmd1.Connection.State != ConnectionState.Open)
-                cmd1.Connection.Open();
-            cmd1.ExecuteNonQuery();
+            System.Data.SQLite.SQLiteCommand cmd = SqliteConn.CreateCommand();
+            cmd.CommandText = query;
+            if (cmd.Connection.State != ConnectionState.Open)
+                cmd.Connection.Open();
+            cmd.ExecuteNonQuery();
             SqliteConn.Close();
         }
 
         private static void ExecuteNonQuery(string query, params System.Data.SQLite.SQLiteParameter[] parameters)
         {
-            System.Data.SQLite.SQLiteCommand cmd1 = SqliteConn.CreateCommand();
-            cmd1.CommandText = query;
-            cmd1.Parameters.AddRange(parameters);
-            if (cmd1.Connection.State != ConnectionState.Open)
-                cmd1.Connection.Open();
-            cmd1.ExecuteNonQuery();
+            System.Data.SQLite.SQLiteCommand cmd = SqliteConn.CreateCommand();
+            cmd.CommandText = query;
+            cmd.Parameters.AddRange(parameters);
+            if (cmd.Connection.State != ConnectionState.Open)
+                cmd.Connection.Open();
+            cmd.ExecuteNonQuery();
             SqliteConn.Close();
         }
 
@@ -164,7 +164,7 @@ namespace Typing.Master.Core
 
         public List<LessonsData> GetStories(int? lessonId = null)
         {
-            List<LessonsData> countries = new List<LessonsData>();
+            List<LessonsData> stories = new List<LessonsData>();
             string sql = "SELECT * FROM Lessons ";
             // With no id, returns every essay (lesson 10). With an id, returns only that row,
             // whatever its lesson.
@@ -187,10 +187,10 @@ namespace Typing.Master.Core
                             TotalTime = Convert.ToInt32(row["TotalTime"]),
                             ContentType = row["ContentType"].ToString()
                         };
-                        countries.Add(details);
+                        stories.Add(details);
                     }
                 }
-                return countries;
+                return stories;
             }
             catch (Exception ex)
             {
@@ -203,7 +203,7 @@ namespace Typing.Master.Core
 
         public void GetLanguageContent()
         {
-            List<LanguageContent> countries = new List<LanguageContent>();
+            List<LanguageContent> languageContents = new List<LanguageContent>();
             string sql = "SELECT * FROM LanguageContent";
             try
             {
@@ -219,11 +219,11 @@ namespace Typing.Master.Core
                             English = Convert.ToString(row["English"]) ?? "",
                             NativeLanguage = Convert.ToString(row["NativeLanguage"]) ?? ""
                         };
-                        countries.Add(detail);
+                        languageContents.Add(detail);
                     }
                     // Pushes the key/value texts onto the interface properties. Skipped when the
                     // query gives no table.
-                    CommonMethod.SetPropertiesFromKeyValuePairs(countries);
+                    CommonMethod.SetPropertiesFromKeyValuePairs(languageContents);
                 }
             }
             catch (Exception ex)
@@ -388,12 +388,11 @@ namespace Typing.Master.Core
             // than 30 days old (e.g. 01012024 to 05022024 is 35 days).
             if (isManualSync || string.IsNullOrEmpty(dateKey) || GlobalExtensionMethod.GetDifferenceInDays(dateKey, DateTime.Now.ToString("ddMMyyyy")) > 30)
             {
-                var url = dataUrl;
                 // Read the XML file into a DataSet
                 // Set the security protocol to TLS 1.2
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                 DataSet ds = new DataSet();
-                using (var reader = System.Xml.XmlReader.Create(url, new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Ignore, XmlResolver = null }))
+                using (var reader = System.Xml.XmlReader.Create(dataUrl, new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Ignore, XmlResolver = null }))
                     ds.ReadXml(reader);
                 // Only the first table of the feed is used. Reading a feed with no table throws
                 // here.
