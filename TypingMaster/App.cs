@@ -15,25 +15,25 @@ namespace TypingMaster
 
         protected override void OnStartup(StartupEventArgs e)
         {
-            // Step 1 - Load the splash screen
+            // Load the splash screen
             Splash splash = new Splash();
             splash.Show();
 
-            // Step 2 - Start a stopwatch to check for the time
+            // Start a stopwatch to check for the time
             Stopwatch timer = new Stopwatch();
             timer.Start();
 
-            // Step 3 - Load your windows but don't show it yet
+            // Load your windows but don't show it yet
             base.OnStartup(e);
             MainWindow main = new MainWindow();
             timer.Stop();
 
-            // Step 4 - Make sure that the splash screen lasts at least two seconds
+            // Make sure that the splash screen lasts at least two seconds
             int remainingTimeToShowSplash = MINIMUM_SPLASH_TIME - (int)timer.ElapsedMilliseconds;
             if (remainingTimeToShowSplash > 0)
                 Thread.Sleep(remainingTimeToShowSplash);
 
-            // Step 5 - Close the splash screen
+            // Close the splash screen
             splash.Close();
         }
 

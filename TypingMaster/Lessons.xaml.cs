@@ -360,11 +360,11 @@ namespace TypingMaster
         private void ListStories_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             //  Verify Add more feature is allowed for selected item or not
-            if (ChkAddNewStories.IsChecked != null && (bool)ChkAddNewStories.IsChecked)
+            if (ChkAddNewStories.IsChecked == true)
             {
                 // Entries at positions 0 to 39 cannot be edited. Only entries from position 40
                 // onward load into the editor.
-                if (((System.Windows.Controls.ListBox)e.Source).SelectedIndex > 39)
+                if (((System.Windows.Controls.ListBox)e.Source).SelectedIndex > FormalCons.ESSAY_LESSON_COUNT)
                 {
                     FlowDocument myFlowDoc = new FlowDocument();
                     object selectedLesson = ((System.Windows.Controls.ListBox)e.Source).SelectedValue;

@@ -39,14 +39,14 @@ namespace TypingMaster
 		/// <summary>
 		/// Equals 1/60 and turns seconds into fractions of a minute.
 		/// </summary>
-		private double conversionFactor = 0.016666666666666666;
+		private double conversionFactor = 1d / 60;
 		#endregion
 
 		#region constructor/load event
 		public Workbook()
 		{
 			InitializeComponent();
-			_workbookDTO = new WorkbookDTO(TypingMaster.utility.Constant.ConnectionString, ChkOffBackspace, MusicOnOff, txtLessonName, lblWordSpeedContent);
+			_workbookDTO = new WorkbookDTO(Constant.ConnectionString, ChkOffBackspace, MusicOnOff, txtLessonName, lblWordSpeedContent);
 			_globalDatabase = new GlobalDatabase(Constant.ConnectionString);
 			this.ucEssayPractice.ReportClicked += this.OnReportClicked;
 			ucTypingReport.OnEssayClicked += OnEssayClicked;
@@ -368,10 +368,7 @@ namespace TypingMaster
 			if (LessonList.IsCharContentType)
 			{
 				ucButtonPractice.RefreshData(LessonList.SelectedLesson.Content);
-				ButtonPractice practice = (ButtonPractice)this.FindName("ucButtonPractice");
-
-				Button targetButton = practice == null ? null : CommonMethod.FindButtonRecursive(practice);
-				targetButton?.Focus();
+				CommonMethod.FindButtonRecursive(ucButtonPractice)?.Focus();
 
 				ucButtonPractice.Visibility = Visibility.Visible;
 				ucButtonPractice.KeyboardHighLight((bool)MusicOnOff.IsChecked, "");
@@ -487,15 +484,7 @@ namespace TypingMaster
 			}
 			if (LessonList.IsCharContentType)
 			{
-				ButtonPractice practice = (ButtonPractice)this.FindName("ucButtonPractice");
-				if (practice != null)
-				{
-					Button buttonEnabled = CommonMethod.FindEnabledButtonRecursive(practice);
-					if (buttonEnabled != null)
-					{
-						buttonEnabled.Focus();
-					}
-				}
+				CommonMethod.FindEnabledButtonRecursive(ucButtonPractice)?.Focus();
 			}
 			if (isTypingStart && LessonList.IsParagraphContentType)
 			{
