@@ -303,7 +303,7 @@ namespace TypingMasterUserControl.Controls
             TypingReport.WrongCharList.Add(new MiniSummary()
             {
                 PressedChar = pressedKey,
-                RequiredChar = selectedKeyValue[subIndex].ToString()
+                RequiredChar = selectedKeyValue[subIndex]
             });
 
             if (!(button.Content is TextBlock textBlock))
@@ -314,7 +314,7 @@ namespace TypingMasterUserControl.Controls
             // Compare the Run at the current subIndex with the expected value.
             if (textBlock.Inlines.ElementAtOrDefault(subIndex) is Run textRun)
             {
-                string validValue = GetValidValue(selectedKeyValue[subIndex].ToString());
+                string validValue = GetValidValue(selectedKeyValue[subIndex]);
                 bool matched = textRun.Text == validValue;
             }
         }
@@ -329,7 +329,7 @@ namespace TypingMasterUserControl.Controls
         // Focuses on the next enabled button in the main stack panel.
         private void FocusNextEnabledButton()
         {
-            var enabledButton = ((WrapPanel)FindName("MainStackpanel"))
+            var enabledButton = MainStackpanel
                 .Children
                 .OfType<Button>()
                 .FirstOrDefault(btn => btn.IsEnabled);
@@ -373,7 +373,7 @@ namespace TypingMasterUserControl.Controls
             IsEnabled = true;
 
             keyValuePairs = new Dictionary<int, string>();
-            var kk = content.Split(' ');
+            var words = content.Split(' ');
 
             // Prepare to handle keys in groups of 3.
             List<string> listKeyValueGroup = new List<string>();
@@ -382,7 +382,7 @@ namespace TypingMasterUserControl.Controls
             // Split on single spaces yields empty strings for repeated spaces; they are skipped
             // and not counted. Every third word is replaced by a space entry: "a b c d e f" gives
             // a, b, " ", d, e, " ".
-            foreach (var key in kk)
+            foreach (var key in words)
             {
                 if (!string.IsNullOrEmpty(key))
                 {

@@ -27,14 +27,13 @@ namespace TypingMasterUserControl.Controls
         public CharacterGame()
         {
             InitializeComponent();
-            this.KeyDown += new KeyEventHandler(MainWindow_KeyDown);
+            this.KeyDown += new KeyEventHandler(CharacterGame_KeyDown);
         }
 
         private void AddNewBalloon(object sender, EventArgs e)
         {
-            Random rand = new Random();
             // SelectedGameChar must hold at least one character.
-            char nextchar = LessonList.SelectedGameChar[rand.Next(LessonList.SelectedGameChar.Count())];
+            char nextchar = LessonList.SelectedGameChar[_random.Next(LessonList.SelectedGameChar.Count())];
 
             Canvas canvas = new Canvas();
             canvas.Height = 130;
@@ -132,9 +131,9 @@ namespace TypingMasterUserControl.Controls
             }
         }
 
-        private void MainWindow_KeyDown(object sender, KeyEventArgs e)
+        private void CharacterGame_KeyDown(object sender, KeyEventArgs e)
         {
-            KeyValuePair<string, string> kpv = CommonMethod.GetKeyNameAndValue(e, FormalCons.NextCharValue, false);
+            KeyValuePair<string, string> keyValue = CommonMethod.GetKeyNameAndValue(e, FormalCons.NextCharValue, false);
             // The break pops only one balloon per key press: the oldest matching one, since
             // balloons are appended as they spawn.
             for (int i = 0; i < _balloons.Count; i++)
@@ -143,7 +142,7 @@ namespace TypingMasterUserControl.Controls
 
                 // Children[3] is the TextBlock only because AddNewBalloon adds the body, knot,
                 // string and letter in that order; reordering those adds breaks this cast.
-                if (((TextBlock)balloon.Children[3]).Text.ToString() == kpv.Value)
+                if (((TextBlock)balloon.Children[3]).Text == keyValue.Value)
                 {
                     _typedCount++;
                     TotalCountLabel.Content = GlobalCons.TYPED_CHARACTERS + $" : {_typedCount}";
