@@ -3,20 +3,18 @@ using System.Collections.Generic;
 
 namespace Typing.Master.Core
 {
+    /// <summary>
+    /// One class for each key, named as in System.Windows.Input.Key (A to F and D0 to D9 are in
+    /// LessonsData.cs). Its slots hold what the key types: ExtensionMethods.LoadNativeLanguageCharacter
+    /// sets them at start and Constant.NextCharValue reads them. The strings they begin with are
+    /// replaced there or never read.
+    /// </summary>
     public static class G
     {
-        /// <summary>
-        /// Passages are split on spaces into practice words. Mixed casing such as "WordS" and
-        /// "wordS" drills the Shift key as well as the letters themselves.
-        /// </summary>
         public static String _1 = "Word Words WordS WORDS wordS Wor Dwo WOR RO OW WO OWR RDS DSW WS RDSW RDW WRDS SWORD WSROD WRSOD WRODS WOSDR OSWOR";
 
         public static String _2 = "Table Able Aghhell Ontology Cooperation Chair leader Teach Table Token Omen Maen Cateon Caomont Maegic Saagic Sindic Cop Hat Goal Aggor Gain Table Shahr faethem Mooooom Girl Wall water player chill life Biaaaa hope star note end chydfei chel schri charty chience chyther?";
 
-        /// <summary>
-        /// Ends with a trailing space and contains a double space after "Love". A word splitter
-        /// that keeps empty entries will produce blank words here.
-        /// </summary>
         public static String _3 = "Rain Hail Water Sand Earth Floider Leaf Word Love  Like Cake Apple Wa Lif Li Fe Lew Le Lie Life Lee Keep Keen Ep Ne Nee Sp Sen Bp Bee In On Ion Ton If Off Of For Or Free Re Ree Er We Wee Wen Set Ret Ten Pet ";
 
         public static String _4 = "Hi Honny I Dunno Unlike Think Thingking";
@@ -24,19 +22,11 @@ namespace Typing.Master.Core
 
     public static class H
     {
-        /// <summary>
-        /// Double spaces after "Ha" and "Hey" give empty entries if the text is split on single
-        /// spaces without removing empties.
-        /// </summary>
         public static String _1 = "Yes Wee Hah Ha Haw Hee Here Hu Hui Hi Hui Ha  Hay Hey  Ho Hoe He He Hu Hui Hi Hui Hui Hai";
 
         public static String _2 = "Home Hoe Sure Sir Sin Stir Chin Stin String Ring Rink Rind Rain Hai How High Hui Hurt Rest Heat Rent Rate Heart";
         public static String _3 = "Right Might Set Heart Height Head Huh Yah Hip Hop Ha Doo Door Cat Hat Poo Poor Which Wich Lah Kah Hee Are Arte Art Arta Artha Yehh Get Set Gat Gate Chat Ten Heat Hearston";
 
-        /// <summary>
-        /// Holds a run of three spaces after "Lab". Exact-match typing checks count every space, so
-        /// the learner must type all three.
-        /// </summary>
         public static String _4 = "Honny Ghonny Bhonny Doors Door Labratory Indian China America Lab   Honkang China Hi Hui Indian US Hi";
 
     }
@@ -46,20 +36,12 @@ namespace Typing.Master.Core
         public static String _1 = "It Its I Im Still Sill Silly Filly Lily Mine Mind Min Wine Wind In Inn Win Pin Din Bin Spin Is Ghi";
         public static String _2 = "Sit Silt Lit Fit Wit Will Rill Trill Mill Pill Lity Salt Hilth Lith End Mend Lend Pend  Bend Nile, Ship Chip Hip Hilp Mip Wave Hunk Hunter Huh Heee Huh Hee Hah Hooo Hoo Hoor Ghee Ghi Yeh Lil Hui Hoor Geee";
         public static String _3 = "Italy China Honkong Chinese Hotel Printf Int Long Id Sign Spine Line Lines Lined";
-        /// <summary>
-        /// Left null, so I offers only three passages; anything that indexes the four passages
-        /// in order must skip this one.
-        /// </summary>
         public static String _4;
     }
 
     public static class J
     {
         public static String _1 = "John John How Jew Hui Hijk What Huk Hujk Jhinnah Tukian Jack Jill Jethro Jessica Chijycching Foord Hujx Lixty Lord Ticket";
-        /// <summary>
-        /// J, like several classes below, declares only _1 with content. The other three
-        /// passages are null, not empty strings.
-        /// </summary>
         public static String _2;
         public static String _4;
         public static String _3;
@@ -111,21 +93,10 @@ namespace Typing.Master.Core
         public static String _4 = "On Of  Of Of On One Off One On Offer Item Offset Off Over Onwards Surrender sadly Fo Of To For Of OfF On OoN OnN On Of Off Offf Offfs Offs";
     }
 
-    /// <summary>
-    /// The Oem* names follow the Windows Forms Keys enumeration for punctuation keys. Oem1 is the
-    /// semicolon/colon key on a US layout, and that is what these passages drill.
-    /// </summary>
     public static class Oem1
     {
-        /// <summary>
-        /// Mixes ';' and ':' to drill the same key with and without Shift.
-        /// </summary>
         public static String _1 = ":: ;; ; : ; : :: ;; ; :::; ;; ::: ;: ;::;::: ;; :; ;:; ;:: ;: ;;::;; :;;:: ;;;;:::: ;: :;;:;; ;;:";
 
-        /// <summary>
-        /// Oem1 and the other Oem classes declare no _2 at all, so code that reaches
-        /// _2 by name or reflection finds no field, not a null one.
-        /// </summary>
         public static String _3 = "; ;; ;; :: ;";
 
         public static String _4 = ";  hi how you";
@@ -142,10 +113,6 @@ namespace Typing.Master.Core
 
     public static class Oem5
     {
-        /// <summary>
-        /// C# escapes apply here. Each "\\" is a single backslash in the text the learner sees, so
-        /// this passage is shorter on screen than in source.
-        /// </summary>
         public static String _1 = "/|''~|\\|\\|\\|/'\\| | |' \\\\'~ ''' |''`\\ / `\\ \\ `\\ ~| ~'/ ~ \\ ~ |` ` | \\' |  ' / `\\ ` ~ /'";
 
         public static String _3 = "`/ `\\ ` / |` | ' ~ \\ ' ~ | ~\\ ` ~|` ' \\ ~ hi ' ~ \\\\";
@@ -155,10 +122,6 @@ namespace Typing.Master.Core
 
     public static class Oem6
     {
-        /// <summary>
-        /// A long run of "\\\\\\\\" in source stands for four backslashes on screen. Count
-        /// characters after unescaping when sizing the display.
-        /// </summary>
         public static String _1 = "''''''']]'''}'''''''''']]''}]\\][[{}}{[\\{{[[[\\\\\\\\]]}}{}]],}]',[\\][[]\\,,,\\,{{},\\}]{]{[,,\\\\[{,[{}}}{\\,{}{]{,[,'{\\}]]{}]\\[]\\[[\\['[['|/{\\'',\\[\\[\\!,]\\[,[{,}]}{[[,\\]],\\{]{{\\}]}\\[,}{{";
 
         public static String _3 = ",{,[  ,,,,, {{[ }],,[,][,}[,]{[,{,,{ ,{\\,, ,,[ ,} \\},\\}\\, }\\,[ [ {}{ ,|\\ ,},\\\\{ }||[[,} {[ ]{[]{{ |\\|{\\{]',{]$ }[{{ }";
@@ -166,15 +129,8 @@ namespace Typing.Master.Core
         public static String _4 = "hi, {} []";
     }
 
-    /// <summary>
-    /// OemComma has neither _2 nor _4 declared, so it offers at most two passages.
-    /// </summary>
     public static class OemComma
     {
-        /// <summary>
-        /// The digits and periods here are part of the drill; the passage is never parsed as
-        /// numbers.
-        /// </summary>
         public static String _1 = "10,000,000,000, 250,250.30,123,280,,, .123213,13213,";
 
         public static String _3 = ",hi,";
@@ -182,10 +138,6 @@ namespace Typing.Master.Core
 
     public static class OemMinus
     {
-        /// <summary>
-        /// Contains "\\p" and "\\\\" escapes. These are typed as literal backslashes, not as
-        /// control characters.
-        /// </summary>
         public static String _1 = "-- -::|-:'.-.-| - -==:;;/~-|| ~---:--- - -- - - !@#$%^&*()_+ -=:/.,';][\\p'oiuytrewqwertyui.,mnbbv-nasdfghjqwet-yiqwetyuiqwert-yqwetyuiq asxcvbhnm-,{}{:#$%^&*(_)(_+ #-.;;/';][\\\\';[][-=-";
 
         public static String _3 = "-=  -,:#.  -=]$^$[$Hi ()999(:(~-|   `~|";
@@ -195,10 +147,6 @@ namespace Typing.Master.Core
 
     public static class OemOpenBrackets
     {
-        /// <summary>
-        /// The \" inside is an escaped double quote, so the learner must type one '"' character at
-        /// that point.
-        /// </summary>
         public static String _1 = "[,/]||{||}\\{\\{\\{\\:||::{::|'/||{|:[\\][[{\\'[[:][,/,{{,/[{:,'{'{{{[[{{{[:{}{[{{{'{{{\\:\\':[{{[{{[::{''[['{\",,{[,{[,},{,,{[[,{[{,',][,,{}{',";
 
         public static String _3 = "{{{{{\\[\\[[[ [],,} {}{,,[ { {\\{ [}||} ||| {{{{{{{ {{{ { { { { [ {  [ [ [  [ [ hi] {";
@@ -235,10 +183,6 @@ namespace Typing.Master.Core
 
     public static class OemQuotes
     {
-        /// <summary>
-        /// The escaped \" pairs mean real double quotes appear in the passage next to single quotes
-        /// and backticks.
-        /// </summary>
         public static String _1 = "'''' ''''' '' '' '' ''`hocus`pocus'' ::':: :' {':apple': \"{hi''}{}{''\" stupid'habilze'apple.";
 
         public static String _3 = "\"curly quote\".";
@@ -270,10 +214,6 @@ namespace Typing.Master.Core
         public static String _1 = "Rest Rese Resh Loris Lorties Loto Lota Light Right Warm Wurm Worm Burm Ram Warm Warms Earn Rarn Tarm ";
         public static String _2 = "Rake Roke Rick Rock Rack Rock Row Rock Rork Raw Loow Rawest Round Round";
 
-        /// <summary>
-        /// The leading token is one long run of letters with no spaces, so it is treated as a
-        /// single long word.
-        /// </summary>
         public static String _3 = "QwertyuioapsfdghrjkalzxcnvrvvbRT Ruptyrop Right RIGHT Rigt Rit Rt Loriem Rawest Rock Rang Rink Chrink Window Wink";
         public static String _4;
 
@@ -283,10 +223,6 @@ namespace Typing.Master.Core
     {
         public static String _1 = "See See So So So See So See Seame Sees Assum Sorm ";
         public static String _2 = "Soose Seall Seek Sicks Salt Salk Seet Side Sideling Slide";
-        /// <summary>
-        /// Only the letter "s" separated by spaces, with a double space partway through and a
-        /// trailing space. Splitting that keeps empty entries yields blank words.
-        /// </summary>
         public static String _3 = "s s s s s s s  s s s s s s s s s s s s s s s s ";
         public static String _4;
 
@@ -346,10 +282,6 @@ namespace Typing.Master.Core
 
     }
 
-    /// <summary>
-    /// Last of the key classes. Keys that are not listed, such as A to F, have no passage class
-    /// among these.
-    /// </summary>
     public static class Z
     {
         public static String _1 = "Zidd Zid Zidna Egaane Yehi Zssqwe Zsaw";
