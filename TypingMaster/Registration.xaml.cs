@@ -8,7 +8,7 @@ using GlobalVariable = Typing.Master.Core.GlobalVariable;
 namespace TypingMaster
 {
     /// <summary>
-    /// Interaction logic for Registeration.xaml
+    /// Interaction logic for Registration.xaml
     /// </summary>
     public partial class Registration : Page
     {
